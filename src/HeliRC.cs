@@ -1,0 +1,20 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds a reference to the ending camera.
+/// </summary>
+public class HeliRC : MonoBehaviour
+{
+	
+	public GameObject EndingCamRC;
+
+	void Start ()
+	{
+
+	}
+
+	void Update ()
+	{
+
+	}
+}

@@ -1,0 +1,82 @@
+using UnityEngine;
+
+/// <summary>
+/// Sets up the gun 1 five-round weapon and keeps its round icons in step with the shared bullet
+/// count.
+/// </summary>
+public class gun1 : MonoBehaviour {
+
+	public GameObject[] bullets;
+
+	public GameObject fire1;
+
+	public GameObject fire2;
+
+	public GameObject fire3;
+
+	public GameObject zoomoff;
+
+	public GameObject zoomwalabutton;
+
+	int b;
+
+	void Awake()
+	{
+		fire2.SetActive (true);
+		fire1.SetActive (false);
+		fire3.SetActive (false);
+		arbazstaticclass.gun = 1;
+		arbazstaticclass.bullets = 5;
+		arbazstaticclass.assaultmodelevel1 = 5;
+	}
+
+	// Use this for initialization
+
+
+
+	void Start () {
+
+		// Shows one icon per loaded round, so bullets needs at least that many entries.
+		b = arbazstaticclass.bullets;
+		for (int i=0; i<b; i++) {
+			bullets [i].SetActive (true);
+				
+		}
+
+	}
+
+	public void zoomoffreload()
+	{
+		zoomoff.SetActive (false);
+		zoomwalabutton.SetActive (false);
+
+	}
+	public void zoomonreload()
+	{
+		zoomoff.SetActive (true);
+		zoomwalabutton.SetActive (true);
+
+	}
+	public void sirfzoomwalabutton()
+	{
+		zoomwalabutton.SetActive (true);
+	}
+	// Update is called once per frame
+	void Update () {
+
+		b = arbazstaticclass.bullets;
+
+		// Spent rounds are hidden from the front; for example, with capacity 5 and 3 left, icons
+		// 0–1 hide and 2–4 show. The bullet count must stay between 0 and capacity.
+		for(int i = 0 ; i<(arbazstaticclass.assaultmodelevel1-b) ; i++)
+		{
+			bullets [i].SetActive (false);
+		}
+
+		for(int i =(arbazstaticclass.assaultmodelevel1-b) ; i<arbazstaticclass.assaultmodelevel1 ; i++)
+		{
+
+			bullets [i].SetActive (true);
+		}
+	}
+}
