@@ -1,0 +1,52 @@
+// What the tests share: each test starts from an empty scene, as the engine's loader would, and builds
+// the objects its scene holds.
+using System;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public abstract class Scene
+{
+	protected Scene ()
+	{
+		Engine.Reset();
+		PELDERIXInAppPurchases.SetPaidForTest(false);
+		arbazstaticclass.bullets = 5;
+		arbazstaticclass.assaultmodelevel1 = 5;
+		arbazstaticclass.assaultmode = false;
+		arbazstaticclass.oneShotOneKillMode = false;
+		SniperGamesConstant.isStealthMode = false;
+	}
+
+	/// <summary>A new object, under parent when given, inactive when asked.</summary>
+	protected static GameObject Make (string name, GameObject parent = null, bool active = true)
+	{
+		var go = new GameObject(name);
+		if (parent != null) go.transform.parent = parent.transform;
+		go.SetActive(active);
+		return go;
+	}
+
+	protected static T Add<T> (string name, GameObject parent = null, bool active = true) where T : Component
+	{
+		return Make(name, parent, active).AddComponent<T>();
+	}
+
+	protected static GameObject[] Many (string name, int count, bool active = true)
+	{
+		return Enumerable.Range(0, count).Select(i => Make(name + i, null, active)).ToArray();
+	}
+
+	protected static bool Logged (string text)
+	{
+		return Engine.Log.Any(line => line.Contains(text));
+	}
+
+	/// <summary>Hands a physics message to every script of the object, as the physics engine would.</summary>
+	protected static void Enter (Component receiver, GameObject other, string message = "OnTriggerEnter")
+	{
+		receiver.SendMessage(message, other.GetComponent<Collider>() ?? other.AddComponent<BoxCollider>());
+	}
+}
