@@ -74,6 +74,7 @@ public class LevelCompleteScript : MonoBehaviour
             // replaying an earlier level (saved count above current) leaves it unchanged.
             if (no_of_levels <= currentLevel)
             {
+                showAchievment();
                 no_of_levels++;
                 PlayerPrefs.SetInt("LevelCompleted", no_of_levels);
                 print("level unlocked  after addition : " + no_of_levels);

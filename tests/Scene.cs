@@ -11,6 +11,12 @@ public abstract class Scene
 {
 	protected Scene ()
 	{
+		NewScene();
+	}
+
+	/// <summary>An empty scene, with billing unpaid and the scripts' static flags at their start values.</summary>
+	protected static void NewScene ()
+	{
 		Engine.Reset();
 		PELDERIXInAppPurchases.SetPaidForTest(false);
 		arbazstaticclass.bullets = 5;
