@@ -263,4 +263,178 @@ public class SniperLevelTests : SniperLevel
 		Assert.True(controls.activeSelf);
 		Assert.Equal(1f, Time.timeScale);
 	}
+
+	[Fact]
+	public void AllKilledCompletesTheLevel ()
+	{
+		Play(Career, 5);
+		var police = Add<splineMove>("Police");
+		police.gameObject.AddComponent<Animation>().AddClip("Crowd_B", 1);
+		Cam(5).Humans = new[] { police.gameObject };
+		PlayerPrefs.SetInt("LevelCompleted", 5);
+		game.okButtonClicked();
+		Object.Destroy(prisoners[0]);
+		Object.Destroy(prisoners[1]);
+		Engine.Step();
+		Engine.Step();
+		Assert.True(police.GetComponent<Animation>().IsPlaying("Crowd_B"));
+		Engine.Run(1.9f);
+		Assert.False(complete.CompleteDialog.activeSelf);
+		Engine.Run(0.2f);
+		Assert.True(complete.CompleteDialog.activeSelf);
+		Assert.False(controls.activeSelf || gp.activeSelf);
+		Assert.Equal(6, PlayerPrefs.GetInt("LevelCompleted"));
+		complete.Next();
+		Engine.Run(0.9f);
+		Assert.Null(Application.requestedLevel);
+		Engine.Run(0.2f);
+		Assert.Equal("gunSelection", Application.requestedLevel);
+		Assert.Equal(6, PlayerPrefs.GetInt("levelNumber"));
+	}
+
+	/// <summary>Completes level in mode with saved progress, then taps Next; returns the saved progress.</summary>
+	int Complete (string mode, int level, string key, int saved)
+	{
+		Play(mode, level);
+		PlayerPrefs.SetInt(key, saved);
+		complete.CompleteCall();
+		complete.Next();
+		Engine.Run(1.1f);
+		return PlayerPrefs.GetInt(key);
+	}
+
+	[Fact]
+	public void ProgressCapsWrapsAdsAndAchievements ()
+	{
+		Assert.Equal(3, Complete(Career, 2, "LevelCompleted", 2));
+		Assert.True(Logged("unlockAchievement achievement_1"));
+		Assert.Equal(5, Complete(Career, 3, "LevelCompleted", 5));
+		Assert.False(Logged("unlockAchievement"));
+		Assert.Equal(18, Complete(Career, 17, "LevelCompleted", 17));
+		Assert.True(Logged("unlockAchievement achievement_5"));
+		Complete(Career, 20, "LevelCompleted", 20);
+		Assert.Equal((1, "gunSelection"), (PlayerPrefs.GetInt("levelNumber"), Application.requestedLevel));
+		Assert.Equal(5, Complete(Stealth, 5, "StealthLevelCompleted", 5));
+		Assert.Equal((1, "gunSelection"), (PlayerPrefs.GetInt("levelNumber"), Application.requestedLevel));
+		Assert.Equal(8, Complete(Assault, 13, "AssaultLevelCompleted", 13));
+		Assert.Equal((1, "gunSelection 1"), (PlayerPrefs.GetInt("levelNumber"), Application.requestedLevel));
+		Assert.Equal(1, Complete(OneShot, 4, "OneShotOneKillLevelCompleted", 1));
+		Assert.Equal((1, "gunSelection 1"), (PlayerPrefs.GetInt("levelNumber"), Application.requestedLevel));
+		Play(OneShot, 3);
+		PlayerPrefs.SetInt("OneShotOneKillLevelCompleted", 3);
+		complete.CompleteCall();
+		Assert.Equal(4, PlayerPrefs.GetInt("OneShotOneKillLevelCompleted"));
+		Engine.Run(1.1f);
+		Assert.False(Logged("ShowAd"));
+		complete.CompleteCall();
+		Engine.Run(1.1f);
+		Assert.True(Logged("ShowAd 2"));
+		complete.Restart();
+		Application.loadedLevel = 4;
+		Engine.Run(1.1f);
+		Assert.Equal("4", Application.requestedLevel);
+		complete.MainMenu();
+		Engine.Run(1.1f);
+		Assert.Equal("MainMenu", Application.requestedLevel);
+	}
+
+	[Fact]
+	public void EnemyReachingTheTriggerFailsTheLevel ()
+	{
+		Play(Career, 1);
+		game.okButtonClicked();
+		Engine.Step();
+		PlayerPrefs.SetInt("KilledInnocent", 1);
+		Enter(allKill, prisoners[0]);
+		Assert.True(prisoners.All(p => !p.GetComponent<Animation>().IsPlaying("run")) && !controls.activeSelf && !scope.activeSelf);
+		Vector3 at = prisoners[1].transform.position;
+		Engine.Step();
+		Assert.True(fail.FailDialog.activeSelf);
+		Assert.Equal(at, prisoners[1].transform.position);
+		Assert.Equal("Oh no! You killed the wrong prisoner", allKill.gameFailText.text);
+		Engine.Run(1.1f);
+		Assert.Equal(2, PlayerPrefs.GetInt("AdsF"));
+		Assert.False(Logged("ShowAd"));
+		Application.loadedLevel = 4;
+		fail.Restart();
+		Engine.Run(1.1f);
+		Assert.Equal("4", Application.requestedLevel);
+		fail.MainMenu();
+		Engine.Run(1.1f);
+		Assert.Equal("0", Application.requestedLevel);
+		Assert.True(complete.Loading.activeSelf);
+	}
+
+	[Fact]
+	public void GameOverFlagOrBomberFailsWithItsMessage ()
+	{
+		Play(OneShot, 4);
+		PlayerPrefs.SetInt("AdsF", 2);
+		PlayerPrefs.SetInt("gameOver", 1);
+		Engine.Run(1.1f);
+		Assert.True(fail.FailDialog.activeSelf);
+		Assert.Equal("Oh no! The Sucider has Entered the Jail!", allKill.gameFailText.text);
+		Assert.True(Logged("ShowAd 2"));
+	}
+
+	[Fact]
+	public void PauseAndResume ()
+	{
+		var pause = Add<PauseScript>("Pause", Add<AudioSource>("PauseMenu").gameObject);
+		pause.Loading = Make("Loading", null, false);
+		var canvas = Add<Canvas>("Canvas");
+		var controls = Make("Controls");
+		Engine.Step();
+		pause.PauseButtonClick();
+		Assert.False(controls.activeSelf);
+		Assert.Equal(0.000001f, Time.timeScale);
+		Assert.True(pause.transform.root.GetComponent<AudioSource>().isPlaying);
+		Assert.Equal(RenderMode.ScreenSpaceCamera, canvas.renderMode);
+		Assert.True(Logged("ShowAd 3"));
+		pause.ResumeButtonClick();
+		Assert.True(controls.activeSelf && !pause.gameObject.activeSelf);
+		Assert.Equal((1f, RenderMode.ScreenSpaceOverlay), (Time.timeScale, canvas.renderMode));
+		pause.gameObject.SetActive(true);
+		pause.RestartButtonClick();
+		Application.loadedLevel = 3;
+		Engine.Run(1.1f);
+		Assert.True(pause.Loading.activeSelf);
+		Assert.Equal("3", Application.requestedLevel);
+		pause.MainMenuButtonClick();
+		Engine.Run(1.1f);
+		Assert.Equal("MainMenu", Application.requestedLevel);
+	}
+
+	[Fact]
+	public void LevelReactionsToAKill ()
+	{
+		Play(Career, 2);
+		Object.Destroy(prisoners[0]);
+		Engine.Step();
+		Engine.Step();
+		Assert.False(prisoners[1].GetComponent<Animation>().enabled);
+		Assert.True(prisoners[1].GetComponent<splineMove>().enabled && prisoners[1].GetComponent<Animator>().enabled);
+		Assert.Equal(0.5f, prisoners[1].GetComponent<Animator>().speed);
+		Play(Career, 7, 4);
+		Object.Destroy(prisoners[2]);
+		Engine.Step();
+		Engine.Step();
+		Assert.Equal(new[] { 0.7f, 0.7f, 0.7f }, new[] { 0, 1, 3 }.Select(i => prisoners[i].GetComponent<Animator>().speed));
+		Play(Career, 15);
+		var hostages = Many("Hostage", 4);
+		foreach (GameObject h in hostages)
+		{
+			h.AddComponent<splineMove>();
+			h.AddComponent<Animation>().AddClip("hostage_free", 1);
+		}
+		Cam(15).Humans = hostages;
+		Object.Destroy(prisoners[1]);
+		Engine.Step();
+		Engine.Step();
+		Assert.Equal(new[] { false, false, false, true }, hostages.Select(h => h.GetComponent<Animation>().IsPlaying("hostage_free")));
+		Object.Destroy(prisoners[0]);
+		Engine.Step();
+		Engine.Step();
+		Assert.True(hostages[0].GetComponent<Animation>().IsPlaying("hostage_free"));
+	}
 }
