@@ -59,7 +59,7 @@ public class freeModeScript : MonoBehaviour {
 	/// </summary>
 	void onEscapeTrigger(GameObject go)
 	{
-		deadCount++;
+		deathCount++;
 		prisonDeadCount ();
 		Destroy(go);
 	}

@@ -55,4 +55,13 @@ public abstract class Scene
 	{
 		receiver.SendMessage(message, other.GetComponent<Collider>() ?? other.AddComponent<BoxCollider>());
 	}
+
+	/// <summary>The LevelFail object that scripts find by name, with its controls and dialog.</summary>
+	protected static FailScript LevelFail ()
+	{
+		var fail = Add<FailScript>("LevelFail");
+		fail.GP_Controls = Make("GP_Controls");
+		fail.FailDialog = Make("FailDialog", null, false);
+		return fail;
+	}
 }
