@@ -168,4 +168,187 @@ public class GameModeTests : Scene
 		Engine.Run(3);
 		Assert.Equal(1, Fails());
 	}
+
+	[Fact]
+	public void SnipersTakeHealthUntilTheLevelFails ()
+	{
+		var health = Add<HealthFailScript>("Health", null, false);
+		health.Health = Add<Image>("HealthBar");
+		health.GP_Controls = Make("GP_Controls");
+		health.healthReset = 13;
+		var sniper = Make("EnemySniper", null, false).AddComponent<EnemySniper>();
+		sniper.target = Make("Player");
+		sniper.target.transform.position = new Vector3(10, 0, 0);
+		sniper.Delay = 4;
+		sniper.HealthBar = health.Health;
+		sniper.gameObject.AddComponent<Animation>().AddClip("ShootStraight", 1);
+		sniper.GetComponent<Animation>().AddClip("AimStraight", 1);
+		health.gameObject.SetActive(true);
+		sniper.gameObject.SetActive(true);
+		FailScript fail = LevelFail();
+		health.Health.fillAmount = 0.5f;
+		Engine.Step();
+		Assert.Equal(90f, sniper.transform.eulerAngles.y, 3);
+		Engine.Run(4);
+		Assert.Equal(1f, health.Health.fillAmount);
+		Engine.Run(7);
+		Assert.Equal(0.94f, health.Health.fillAmount, 4);
+		Engine.Run(3);
+		Assert.Equal(1f, health.Health.fillAmount);
+		Engine.Run(7);
+		Assert.Equal(0.94f, health.Health.fillAmount, 4);
+
+		var run = Add<EnemySniperRun>("RunTrigger");
+		run.Player = sniper.target;
+		run.HealthBar = health.Health;
+		run.Damage = 0.5f;
+		var enemy = Walker("Runner", true);
+		enemy.tag = "Enemy";
+		enemy.transform.position = new Vector3(10, 0, 10);
+		enemy.AddComponent<Animation>().AddClip("ShootUp", 1);
+		foreach (string clip in new[] { "ShootStraight", "RunForward" }) enemy.GetComponent<Animation>().AddClip(clip, 10);
+		Enter(run, Add<BoxCollider>("Body", enemy).gameObject);
+		Assert.Equal((0f, 180f), (enemy.transform.eulerAngles.x, enemy.transform.eulerAngles.y));
+		Assert.True(enemy.GetComponent<Animation>().IsPlaying("ShootStraight"));
+		Engine.Run(2.1f);
+		Assert.Equal(0.44f, health.Health.fillAmount, 4);
+		Engine.Run(3);
+		Assert.True(enemy.GetComponent<Animation>().IsPlaying("RunForward"));
+		Enter(run, enemy);
+		Engine.Run(2.1f);
+		Assert.False(health.GP_Controls.activeSelf);
+		Engine.Run(1);
+		Assert.True(fail.FailDialog.activeSelf);
+		Engine.Run(5);
+		Assert.Equal(1, Fails());
+	}
+
+	[Fact]
+	public void AssaultEnemiesWalkFireAndFailTheLevel ()
+	{
+		PlayerPrefs.SetInt("levelNumber", 7);
+		arbazstaticclass.assaultmode = true;
+		FailScript fail = LevelFail();
+		var allKill = Add<NewAllKill>("AllKill", null, false);
+		var health = allKill.gameObject.AddComponent<ALLEVAN.playerhealth>();
+		allKill.gameObject.AddComponent<AudioSource>();
+		allKill.gameFailText = Add<Text>("FailText");
+		var enemy = Make("Enemy");
+		enemy.AddComponent<Animation>();
+		var walk = enemy.AddComponent<navtest>();
+		walk.target = Make("Gate").transform;
+		walk.target.position = new Vector3(0, 0, 10);
+		var fire = enemy.AddComponent<navenemyfire>();
+		fire.player = health;
+		fire.damage = 30;
+		allKill.Enemy = new[] { enemy };
+		allKill.firingEnemies = new[] { Make("Shooter") };
+		allKill.gameObject.SetActive(true);
+		Engine.Run(1.1f);
+		Assert.Equal(70f, health.health);
+		Assert.True(allKill.GetComponent<AudioSource>().isPlaying);
+		Assert.Equal(2.2f, enemy.transform.position.z, 3);
+		Object.Destroy(allKill.firingEnemies[0]);
+		Engine.Run(0.5f);
+		Assert.False(allKill.GetComponent<AudioSource>().isPlaying);
+		Engine.Run(2.6f);
+		Assert.True(health.health <= 0 && fail.FailDialog.activeSelf);
+		Assert.True(Logged("assualt level number 7 failed"));
+		Engine.Run(3);
+		Assert.Equal(1, Fails());
+	}
+
+	[Fact]
+	public void FreeModeSpawnsCountsKillsAndEscapes ()
+	{
+		PlayerPrefs.SetInt("levelNumber", 21);
+		PlayerPrefs.SetInt("deadCount", 7);
+		GamePlayScript.currentName = "Zack";
+		var free = Add<freeModeScript>("FreeMode", null, false);
+		var prisoner = Engine.Prefab("Prisoner");
+		prisoner.tag = "Enemy";
+		prisoner.AddComponent<splineMove>().enabled = false;
+		prisoner.AddComponent<Animator>();
+		prisoner.AddComponent<DamageManager>();
+		free.prefebs = new[] { prisoner };
+		free.spawnPopints = Many("Spawn", 5);
+		free.paths = Enumerable.Range(0, 5).Select(i => Add<PathManager>("Path" + i)).ToArray();
+		foreach (PathManager path in free.paths) path.waypoints = new[] { Make("From").transform, Make("To").transform };
+		free.chnaces = Many("Chance", 3, false);
+		free.killedUi = Make("KilledUI", null, false);
+		free.escapedUI = Make("EscapedUI", null, false);
+		free.People = Make("People");
+		free.EscapedCount = Make("EscapedCount", null, false);
+		free.countText = Add<Text>("Count");
+		free.KilledCount = Add<Text>("Killed");
+		free.GameFailText = Add<Text>("FailText");
+		free.deadCount = 2;
+		free.speed = 2;
+		free.delay = 3;
+		free.levelFailScript = LevelFail();
+		free.gameObject.SetActive(true);
+		var exit = Add<destroyPrisoner>("Exit");
+		exit.killedCount = Add<Text>("Escaped");
+		Engine.Load();
+		Assert.False(free.People.activeSelf);
+		Assert.True(free.killedUi.activeSelf && free.escapedUI.activeSelf && free.EscapedCount.activeSelf);
+		Assert.Equal(0, PlayerPrefs.GetInt("deadCount", -1));
+
+		var spawned = new System.Collections.Generic.List<GameObject>();
+		for (int frame = 0; frame < 700; frame++)
+		{
+			Engine.Step();
+			for (GameObject go; (go = GameObject.Find("Prisoner(Clone)")) != null; spawned.Add(go)) go.name = "Spawned " + Time.time;
+		}
+		Assert.Equal(12, spawned.Count);
+		Assert.Equal(free.paths[11 % 5], spawned[11].GetComponent<splineMove>().pathContainer);
+		Assert.Equal((2f, 2f), (spawned[11].GetComponent<splineMove>().speed, spawned[11].GetComponent<Animator>().speed));
+		spawned[0].GetComponent<DamageManager>().ApplyDamage(100);
+		Assert.Equal(("1", 1), (free.KilledCount.text, PlayerPrefs.GetInt("killCountInEasyMode")));
+		for (int i = 1; i <= 3; i++)
+		{
+			Enter(exit, spawned[i]);
+			Assert.Equal(i.ToString(), exit.killedCount.text);
+		}
+		Assert.Equal("2", free.countText.text);
+		Assert.True(free.chnaces[1].activeSelf && !free.chnaces[2].activeSelf);
+		Assert.Equal(1, PlayerPrefs.GetInt("bestScoreInEasyMode"));
+		Assert.True(Logged("SubmitScore MostKills.EasyMode 1"));
+		Engine.Run(2.1f);
+		Assert.Contains("Zack", free.GameFailText.text);
+		Assert.True(free.levelFailScript.FailDialog.activeSelf);
+		Enter(exit, spawned[4]);
+		Engine.Run(6);
+		Assert.Null(GameObject.Find("Prisoner(Clone)"));
+		Assert.Equal(1, Fails());
+	}
+
+	[Fact]
+	public void BarrelsExplodeOnceAndKillEnemiesInTheBlast ()
+	{
+		var barrel = Add<barrelhitfire>("Barrel");
+		barrel.transform.position = new Vector3(1, 2, 3);
+		barrel.explosion = Engine.Prefab("Explosion");
+		barrel.barrelspherecollider = Add<barrelkill>("Blast", null, false).gameObject;
+		var round = Make("polySurface414");
+		Enter(barrel, round);
+		Assert.Null(GameObject.Find("Explosion(Clone)"));
+		Enter(barrel, round);
+		Assert.Equal(barrel.transform.position, GameObject.Find("Explosion(Clone)").transform.position);
+		GameObject.Find("Explosion(Clone)").name = "Blasted";
+		Enter(barrel, round);
+		Assert.Null(GameObject.Find("Explosion(Clone)"));
+		Assert.True(barrel.barrelspherecollider.activeSelf);
+		var enemy = Person("Enemy");
+		enemy.tag = "Enemy";
+		Enter(barrel.barrelspherecollider.GetComponent<barrelkill>(), enemy);
+		Engine.Step();
+		Assert.True(enemy == null);
+		Engine.Run(2);
+		Assert.False(barrel.gameObject.activeSelf || barrel.barrelspherecollider.activeSelf);
+		barrel.gameObject.SetActive(true);
+		barrel.SendMessage("BulletHitBarrel");
+		Assert.NotNull(GameObject.Find("Explosion(Clone)"));
+		Assert.True(barrel.barrelspherecollider.activeSelf);
+	}
 }
