@@ -281,4 +281,202 @@ public class PrisonBreakTests : Scene
 		Engine.Step();
 		Assert.NotEqual(at, walker.transform.position);
 	}
+
+	static int Fails ()
+	{
+		return Engine.Log.Count(line => line.Contains("fail scriot"));
+	}
+
+	[Fact]
+	public void SpotlightCatchesThePlayerAndKilledLightsShowTheNextCheck ()
+	{
+		FailScript fail = LevelFail();
+		FPS_Controller hero = Hero();
+		var spot = Add<SpotLight_Script>("Spot");
+		spot.Obj = Make("Caught", null, false);
+		spot.Controls = Make("Controls");
+		spot.FPS = hero.gameObject;
+		spot.isCamOn = true;
+		hero.gameObject.AddComponent<splineMove>();
+		Add<Camera>("TPC").enabled = false;
+		Make("GunView");
+		Engine.Step();
+		hero.Forward_1();
+		Enter(spot, hero.gameObject);
+		Enter(spot, hero.gameObject);
+		Assert.False(hero.Forward_Bool || spot.Controls.activeSelf || GameObject.Find("GunView"));
+		Assert.True(GameObject.Find("TPC").GetComponent<Camera>().enabled);
+		Assert.Equal(0.33f, Time.timeScale);
+		Engine.Run(2.2f);
+		Assert.True(spot.Obj.activeSelf && !fail.FailDialog.activeSelf);
+		Engine.Run(3.1f);
+		Assert.True(fail.FailDialog.activeSelf);
+		Assert.Equal(1, Fails());
+
+		Time.timeScale = 1;
+		var check = Add<LightsCheckScript>("LightsCheck", null, false);
+		var lights = new[] { Add<FloodLight>("Flood1"), Add<FloodLight>("Flood2") };
+		foreach (FloodLight light in lights) { light.SpotLightMesh = Make("Mesh"); light.gameObject.AddComponent<Animator>(); }
+		check.Light1 = lights[0].gameObject;
+		check.Light2 = lights[1].gameObject;
+		check.TG1_Arrow = Make("Arrow1", null, false);
+		check.TG2_Arrow = Make("Arrow2", null, false);
+		check.TG1_Check = Make("TG1_Check", null, false);
+		check.SpotLightFailD = Make("SpotLightFail", null, false);
+		check.gameObject.SetActive(true);
+		lights[0].KillLight();
+		Engine.Step();
+		Assert.False(check.TG1_Check.activeSelf || lights[0].SpotLightMesh.activeSelf || lights[0].GetComponent<Animator>().enabled);
+		lights[1].KillLight();
+		Engine.Step();
+		Assert.True(check.TG1_Check.activeSelf && check.TG1_Arrow.activeSelf && check.TG2_Arrow.activeSelf && check.Complete);
+		Assert.False(check.gameObject.activeSelf);
+		check.gameObject.SetActive(true);
+		lights[1].killed = false;
+		Object.Destroy(check.TG2_Arrow);
+		Engine.Run(2.9f);
+		Assert.True(check.SpotLightFailD.activeSelf);
+		Assert.Equal(1, Fails());
+		Engine.Run(3);
+		Assert.Equal(2, Fails());
+	}
+
+	[Fact]
+	public void TowerGuardsDownShowTheGroundArrows ()
+	{
+		FailScript fail = LevelFail();
+		var check = Add<TG1CheckScript>("TG1Check", null, false);
+		check.TG1 = Make("TG1");
+		check.TG2 = Make("TG2");
+		check.Ground1_Arrow = Make("Ground1", null, false);
+		check.Ground2_Arrow = Make("Ground2", null, false);
+		check.DownGuardsCheck = Make("DownGuardsCheck", null, false);
+		check.TowerGuardFailD = Make("TowerGuardFail", null, false);
+		check.gameObject.SetActive(true);
+		Object.Destroy(check.TG1);
+		Engine.Run(1);
+		Assert.False(check.DownGuardsCheck.activeSelf);
+		Object.Destroy(check.TG2);
+		Engine.Run(0.1f);
+		Assert.True(check.DownGuardsCheck.activeSelf && check.Ground1_Arrow.activeSelf && check.Ground2_Arrow.activeSelf);
+		Assert.False(check.gameObject.activeSelf);
+
+		var down = check.DownGuardsCheck.AddComponent<DownGuardsCheckScript>();
+		down.TG1 = Make("Guard1");
+		down.Ground1_Arrow = check.Ground1_Arrow;
+		down.Ground2_Arrow = check.Ground2_Arrow;
+		down.TowerGuardFailD = check.TowerGuardFailD;
+		Object.Destroy(down.Ground2_Arrow);
+		Engine.Run(0.1f);
+		Assert.True(down.TowerGuardFailD.activeSelf);
+		Engine.Run(3);
+		Assert.True(fail.FailDialog.activeSelf);
+		Assert.Equal(1, Fails());
+	}
+
+	/// <summary>The running prisoner on his path, with his mover off until FPS_Runner starts it.</summary>
+	static GameObject Runner ()
+	{
+		var runner = Make("Runner");
+		var mover = runner.AddComponent<splineMove>();
+		mover.enabled = false;
+		mover.pathContainer = Add<PathManager>("RunPath");
+		mover.pathContainer.waypoints = new[] { Make("Start").transform, Make("End").transform };
+		mover.pathContainer.waypoints[1].position = new Vector3(0, 0, 100);
+		var run = runner.AddComponent<FPS_Runner>();
+		run.enabled = false;
+		run.Wait = 2;
+		run.FPS = runner;
+		return runner;
+	}
+
+	[Fact]
+	public void IntroHandsOverAndTheRunnerWaitsAtEachBox ()
+	{
+		FailScript fail = LevelFail();
+		GameObject runner = Runner();
+		var intro = Add<IntroCamScript>("IntroCam");
+		intro.Sniper = Make("Sniper", null, false);
+		intro.Objective = Make("Objective", null, false);
+		intro.Skip = Make("Skip", null, false);
+		intro.FPS_Prisoner = runner;
+		Engine.Run(13.4f);
+		Assert.False(intro.Sniper.activeSelf);
+		Engine.Run(0.2f);
+		Assert.True(intro.Sniper.activeSelf && intro.Objective.activeSelf && intro.Skip.activeSelf && !intro.gameObject.activeSelf);
+		Engine.Run(1.9f);
+		Assert.False(runner.GetComponent<splineMove>().enabled);
+		Engine.Run(0.2f);
+		Assert.True(runner.GetComponent<splineMove>().enabled);
+
+		var box = Add<PrisonerTrigger>("Box");
+		box.FPS = runner;
+		box.Enemies = new[] { Make("BoxGuard") };
+		box.FailTime = 5;
+		Enter(box, runner);
+		Vector3 at = runner.transform.position;
+		Engine.Run(4);
+		Assert.Equal(at, runner.transform.position);
+		Object.Destroy(box.Enemies[0]);
+		Engine.Run(2);
+		Assert.NotEqual(at, runner.transform.position);
+		Assert.Equal(0, Fails());
+		box.Enemies[0] = Make("Late");
+		Enter(box, runner);
+		Engine.Run(5.1f);
+		Assert.True(fail.FailDialog.activeSelf);
+	}
+
+	[Fact]
+	public void AllDeadLetsTheRunnerSprintAndAShotRunnerFails ()
+	{
+		FailScript fail = LevelFail();
+		GameObject runner = Runner();
+		runner.GetComponent<splineMove>().enabled = true;
+		var all = Add<AllKillScript>("AllKill");
+		all.Enemies = new[] { Make("Enemy") };
+		all.AllKilledBoxes = new bool[1];
+		all.FPS = runner;
+		all.FPS_hero = Make("Hero");
+		Clips(all.FPS_hero, 1, "walk");
+		var box = Add<PrisonerTrigger>("Box");
+		box.FPS = runner;
+		box.Enemies = all.Enemies;
+		box.FailTime = 5;
+		all.TriggerBoxes = new[] { box.gameObject };
+		all.Scope = Add<Animator>("Scope").gameObject;
+		all.GP_Controls = Make("GP_Controls");
+		all.skip = Make("Skip");
+		all.RedLight = Make("RedLight", null, false);
+		Make("GP");
+		Sounds("Audios", 1);
+		Add<Camera>("HeadCam").enabled = false;
+		Make("GunView");
+		Engine.Step();
+		Enter(box, runner);
+		Object.Destroy(all.Enemies[0]);
+		Engine.Run(0.1f);
+		Assert.False(box.gameObject.activeSelf || GameObject.Find("GP") || GameObject.Find("GunView") || all.Scope.activeSelf || all.GP_Controls.activeSelf);
+		Assert.True(all.RedLight.activeSelf && GameObject.Find("Audios").transform.GetChild(0).GetComponent<AudioSource>().isPlaying);
+		Assert.True(GameObject.Find("HeadCam").GetComponent<Camera>().enabled && all.FPS_hero.GetComponent<Animation>().IsPlaying("walk"));
+		Assert.Equal((9f, 2f), (runner.GetComponent<splineMove>().speed, all.FPS_hero.GetComponent<Animation>()["walk"].speed));
+		Engine.Run(6);
+		Assert.False(fail.FailDialog.activeSelf);
+		all.OnSkip();
+		Assert.False(all.skip.activeSelf);
+
+		var allKill = Add<NewAllKill>("Watch", null, false);
+		allKill.Enemy = new[] { Add<Animation>("Alive").gameObject };
+		allKill.gameFailText = Add<Text>("FailText");
+		allKill.gameObject.SetActive(true);
+		var shotTrigger = runner.AddComponent<NotRunningPrison>();
+		var bullet = Make("Bullet");
+		bullet.tag = "Bullet";
+		Engine.Step();
+		Enter(shotTrigger, bullet);
+		Engine.Run(4.9f);
+		Assert.False(fail.FailDialog.activeSelf);
+		Engine.Run(0.2f);
+		Assert.True(fail.FailDialog.activeSelf);
+	}
 }
