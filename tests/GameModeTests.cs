@@ -6,11 +6,6 @@ using Xunit;
 
 public class GameModeTests : Scene
 {
-	static int Fails ()
-	{
-		return Engine.Log.Count(line => line.Contains("fail scriot"));
-	}
-
 	static GameObject Person (string name, string clip = null)
 	{
 		var person = Make(name);

@@ -132,8 +132,7 @@ public class PrisonBreakTests : Scene
 		package.JailCell = cell.gameObject;
 		package.gameObject.SetActive(true);
 		cell.gameObject.SetActive(true);
-		var audios = Make("Audios");
-		foreach (GameObject sound in Many("Sound", 4)) { sound.transform.parent = audios.transform; sound.AddComponent<AudioSource>(); }
+		GameObject audios = Sounds("Audios", 4);
 		Engine.Step();
 		Assert.False(package.Guards[0].GetComponent<splineMove>().enabled || package.Guards[0].GetComponent<Animation>().enabled);
 		hero.Forward_1();
@@ -153,13 +152,6 @@ public class PrisonBreakTests : Scene
 		Assert.False(audios.transform.GetChild(0).GetComponent<AudioSource>().isPlaying);
 		Engine.Run(5);
 		Assert.True(cell.ALP.activeSelf);
-	}
-
-	static GameObject Sounds (string name, int count)
-	{
-		var parent = Make(name);
-		foreach (GameObject sound in Many(name + "Child", count)) { sound.transform.parent = parent.transform; sound.AddComponent<AudioSource>(); }
-		return parent;
 	}
 
 	/// <summary>A guard at z on the path, watching through its cone, with the hero at z 10.</summary>
@@ -280,11 +272,6 @@ public class PrisonBreakTests : Scene
 		Assert.True(walker.GetComponent<Animation>().IsPlaying("walk"));
 		Engine.Step();
 		Assert.NotEqual(at, walker.transform.position);
-	}
-
-	static int Fails ()
-	{
-		return Engine.Log.Count(line => line.Contains("fail scriot"));
 	}
 
 	[Fact]

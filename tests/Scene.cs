@@ -64,4 +64,23 @@ public abstract class Scene
 		fail.FailDialog = Make("FailDialog", null, false);
 		return fail;
 	}
+
+	/// <summary>How many times FailScript.FailClick ran.</summary>
+	protected static int Fails ()
+	{
+		return Engine.Log.Count(line => line.Contains("fail scriot"));
+	}
+
+	/// <summary>An object with count children, each with an AudioSource.</summary>
+	protected static GameObject Sounds (string name, int count)
+	{
+		var parent = Make(name);
+		foreach (GameObject sound in Many(name + "Child", count)) { sound.transform.parent = parent.transform; sound.AddComponent<AudioSource>(); }
+		return parent;
+	}
+
+	protected static bool Faces (Transform t, Vector3 point)
+	{
+		return Vector3.Distance((point - t.position).normalized, t.forward) < 1e-3f;
+	}
 }

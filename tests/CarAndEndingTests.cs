@@ -1,0 +1,180 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+using SWS;
+using Xunit;
+
+public class CarAndEndingTests : Scene
+{
+	static splineMove Mover (GameObject go, params Vector3[] points)
+	{
+		var mover = go.AddComponent<splineMove>();
+		mover.pathContainer = Add<PathManager>(go.name + "Path");
+		mover.pathContainer.waypoints = points.Select(p => { var t = Make("Point").transform; t.position = p; return t; }).ToArray();
+		return mover;
+	}
+
+	[Fact]
+	public void IntroEndsAndCarControlsComeOn ()
+	{
+		var show = Add<ObjShow>("ObjTrigger");
+		show.Objective = Make("Objective", null, false);
+		show.Skip = Make("Skip", null, false);
+		show.SkipIntro = Make("SkipIntro");
+		show.HealthBar = Add<Image>("Health");
+		show.Heli = Make("Heli");
+		var introCam = Make("IntroCam");
+		foreach (bool skip in new[] { false, true })
+		{
+			show.HealthBar.fillAmount = 0.2f;
+			if (skip) show.SkipCall(); else Enter(show, introCam);
+			Assert.True(show.Objective.activeSelf && show.Skip.activeSelf);
+			Assert.False(introCam.activeSelf || show.SkipIntro.activeSelf || show.Heli.activeSelf);
+			Assert.Equal(1f, show.HealthBar.fillAmount);
+			foreach (GameObject go in new[] { introCam, show.SkipIntro, show.Heli }) go.SetActive(true);
+		}
+
+		var enable = Add<EnableControls>("EnableControls");
+		enable.controls = Make("CarControls", null, false);
+		enable.NewObj = Make("NewObj");
+		enable.smallObj = Make("SmallObj", null, false);
+		enable.isSmallObj = enable.isPlaySound = true;
+		GameObject audios = Sounds("Audios", 2);
+		Engine.Step();
+		enable.EnableCarControls();
+		Assert.True(enable.controls.activeSelf && enable.smallObj.activeSelf);
+		Assert.False(show.Skip.activeSelf || enable.NewObj.activeSelf);
+		Engine.Run(2.1f);
+		Assert.True(audios.transform.GetChild(1).GetComponent<AudioSource>().isPlaying && enable.gameObject.activeSelf);
+		Engine.Run(2);
+		Assert.False(enable.gameObject.activeSelf);
+
+		var cam = Make("Cam");
+		cam.AddComponent<splineMove>();
+		cam.transform.eulerAngles = new Vector3(0, 100, 0);
+		var change = Add<CamSpeedChange>("SpeedChange");
+		change.Cam = cam;
+		change.SpeedWanted = 7;
+		change.RotateCam = true;
+		Enter(change, introCam);
+		Assert.Equal(7f, cam.GetComponent<splineMove>().speed);
+		Engine.Run(0.2f);
+		Assert.Equal(90f, cam.transform.eulerAngles.y, 3);
+		var heli = Add<HeliSpeedChange>("HeliTrigger");
+		heli.Heli = show.Heli;
+		show.Heli.AddComponent<splineMove>();
+		show.Heli.tag = "Heli";
+		Enter(heli, Make("Rotor", show.Heli));
+		Assert.Equal(50f, show.Heli.GetComponent<splineMove>().speed);
+	}
+
+	[Fact]
+	public void RoadHazards ()
+	{
+		FailScript fail = LevelFail();
+		GameObject audios = Sounds("Audios", 1);
+		var car = Make("OldCar");
+		car.tag = "Car";
+		var wheel = Make("Wheel", car);
+		var spikes = Add<SpikePScript>("SpikeP");
+		spikes.gameObject.AddComponent<BoxCollider>();
+		spikes.ChildSpike = Add<Animator>("Spike").gameObject;
+		spikes.ChildSpike.GetComponent<Animator>().enabled = false;
+		Enter(spikes, wheel);
+		Assert.True(spikes.ChildSpike.GetComponent<Animator>().enabled && audios.transform.GetChild(0).GetComponent<AudioSource>().isPlaying);
+		Assert.False(spikes.GetComponent<BoxCollider>().enabled);
+		var damage = Add<SpikeDamage>("SpikeDamage");
+		damage.gameObject.AddComponent<AudioSource>();
+		damage.Health = Add<Image>("Health");
+		Enter(damage, wheel);
+		Enter(damage, wheel);
+		Assert.True(damage.Health.fillAmount == 0.5f && damage.GetComponent<AudioSource>().isPlaying);
+		var barrier = Add<BoxCollider>("Barrier").gameObject.AddComponent<BarrierScript>();
+		Enter(barrier, Make("Walker"));
+		Assert.True(barrier.GetComponent<BoxCollider>().enabled);
+		Enter(barrier, wheel);
+		Assert.False(barrier.GetComponent<BoxCollider>().enabled);
+
+		var walker = Make("Pedestrian");
+		Mover(walker, Vector3.zero, new Vector3(0, 0, 100));
+		walker.AddComponent<Animator>();
+		var pedestrian = walker.AddComponent<PedestrianScript>();
+		Engine.Step();
+		Enter(pedestrian, wheel);
+		Vector3 at = walker.transform.position;
+		Engine.Step();
+		Assert.True(walker.GetComponent<Animator>().GetBool("isNear") && at.Equals(walker.transform.position));
+		pedestrian.SendMessage("OnTriggerExit", wheel.GetComponent<Collider>());
+		Engine.Step();
+		Assert.False(walker.GetComponent<Animator>().GetBool("isNear") || at.Equals(walker.transform.position));
+		foreach (Component hit in new Component[] { pedestrian, Add<PedestrianIdleScript>("Idle") })
+		{
+			hit.SendMessage("OnCollisionEnter", new Collision { collider = wheel.GetComponent<Collider>() });
+			Engine.Step();
+			Assert.Equal(0.2f, Time.timeScale);
+			Engine.Run(1.1f);
+			Assert.Equal(1f, Time.timeScale);
+			Engine.Run(1);
+		}
+		Assert.Equal(2, Fails());
+		Enter(Add<NewWaterKillScript>("Water"), wheel);
+		Assert.Equal(0.33f, Time.timeScale);
+		Engine.Step();
+		Assert.Equal(3, Fails());
+	}
+
+	[Fact]
+	public void CopsComeOutAndFaceTheirTargets ()
+	{
+		var car = Make("CopCar");
+		splineMove mover = Mover(car, Vector3.zero, new Vector3(0, 0, 10), new Vector3(10, 0, 10));
+		var copCar = car.AddComponent<copCarScript>();
+		car.AddComponent<Animation>().AddClip("doors", 1);
+		copCar.openDoorsAnim = "doors";
+		copCar.lookAt = true;
+		copCar.dummyTarget = Make("Dummies").transform;
+		for (int i = 0; i < 3; i++) Make("Dummy" + i, copCar.dummyTarget.gameObject).transform.position = new Vector3(i * 10, 0, 50);
+		var cop = Add<copScript>("Cop");
+		cop.gameObject.AddComponent<Animation>().AddClip("out", 5);
+		cop.GetComponent<Animation>().AddClip("fire", 5);
+		(cop.comeOutAnim, cop.fireAnim, cop.localPos, cop.delayInStartFiring) = ("out", "fire", new Vector3(1, 0, 0), 1);
+		cop.gun = Make("CopGun", null, false);
+		cop.target = Make("Target").transform;
+		cop.target.position = new Vector3(0, 0, -20);
+		copCar.cops = new List<GameObject> { cop.gameObject };
+		Engine.Step();
+		copCar.setTarget();
+		Engine.Step();
+		Assert.True(Faces(car.transform, copCar.dummyTarget.GetChild(1).position));
+		mover.currentPoint = 2;
+		copCar.setTarget();
+		Assert.Equal(copCar.dummyTarget.GetChild(1), copCar.target);
+		copCar.openDoors();
+		Assert.True(car.GetComponent<Animation>().IsPlaying("doors") && cop.GetComponent<Animation>().IsPlaying("out") && cop.gun.activeSelf);
+		Engine.Run(1.1f);
+		Assert.True(cop.GetComponent<Animation>().IsPlaying("fire") && Faces(cop.transform, cop.target.position));
+		Assert.Equal(new Vector3(1, 0, 0), cop.transform.localPosition);
+
+		Add<copPosition>("Pinned");
+		var child = Add<directionSetter>("Child", Make("Parent"));
+		child.sm = Mover(child.gameObject);
+		child.transform.parent.eulerAngles = new Vector3(0, 45, 0);
+		child.transform.localEulerAngles = new Vector3(0, 10, 0);
+		var look = Add<lookAtScript>("Look");
+		look.target = cop.target;
+		look.enableLookAt();
+		var splineLook = Add<lookAtScriptSplineMove>("SplineLook");
+		splineLook.dummyTarget = copCar.dummyTarget;
+		splineLook.setTarget(1);
+		splineLook.enableLookAt();
+		var lookAt = Add<LookAtScript>("LookAtScript");
+		Engine.Step();
+		lookAt.target = cop.gameObject;
+		Engine.Step();
+		Assert.Equal(-4575.134f, GameObject.Find("Pinned").transform.position.x);
+		Assert.Equal(45f, child.transform.eulerAngles.y, 3);
+		Assert.True(Faces(look.transform, cop.target.position) && Faces(splineLook.transform, copCar.dummyTarget.GetChild(2).position));
+		Assert.True(Faces(lookAt.transform, cop.transform.position));
+	}
+}
