@@ -158,7 +158,7 @@ public class CarAndEndingTests : Scene
 
 		Add<copPosition>("Pinned");
 		var child = Add<directionSetter>("Child", Make("Parent"));
-		child.sm = Mover(child.gameObject);
+		child.sm = child.gameObject.AddComponent<splineMove>();
 		child.transform.parent.eulerAngles = new Vector3(0, 45, 0);
 		child.transform.localEulerAngles = new Vector3(0, 10, 0);
 		var look = Add<lookAtScript>("Look");
@@ -176,5 +176,92 @@ public class CarAndEndingTests : Scene
 		Assert.Equal(45f, child.transform.eulerAngles.y, 3);
 		Assert.True(Faces(look.transform, cop.target.position) && Faces(splineLook.transform, copCar.dummyTarget.GetChild(2).position));
 		Assert.True(Faces(lookAt.transform, cop.transform.position));
+	}
+
+	[Fact]
+	public void EndingPlaysThroughToTheNextScene ()
+	{
+		var ending = Add<EndingScript>("Ending");
+		Make("OldCar");
+		Make("MC");
+		ending.PoliceCars = Many("Police", 2);
+		ending.EndingFBX = Make("EndingFBX", null, false);
+		ending.EndingGo();
+		Assert.False(GameObject.Find("OldCar") || GameObject.Find("MC") || ending.PoliceCars[1].activeSelf);
+		Assert.True(ending.EndingFBX.activeSelf);
+
+		var wait = Add<EndingWaitforAnim>("Wait", null, false);
+		var sounds = new[] { "HeliSound", "GP2", "HB", "FinalAudio" }.Select(n => Add<AudioSource>(n)).ToArray();
+		sounds[3].gameObject.AddComponent<FinalAudioDelay>().enabled = false;
+		GameObject[] shown = Many("Shown", 5, false);
+		(wait.EndingRCAnim, wait.EndingRCAnim2, wait.EndingCamRC, wait.RollCredits, wait.NextScene) = (shown[0], shown[1], shown[2], shown[3], shown[4]);
+		wait.EndingRCAnim.AddComponent<splineMove>().enabled = false;
+		wait.HeliJump = Make("HeliJump");
+		Make("GP");
+		sounds[2].Play();
+		wait.gameObject.SetActive(true);
+		Engine.Step();
+		Assert.True(sounds[0].isPlaying);
+		Engine.Run(9.5f);
+		Assert.Equal(0.25f, Time.timeScale);
+		Engine.Run(8.1f);
+		Assert.Equal((1f, 0.1f), (Time.timeScale, sounds[0].volume));
+		Assert.True(sounds[1].isPlaying && !shown[3].activeSelf);
+		Engine.Run(4.5f);
+		Assert.True(shown.All(s => s.activeSelf) && wait.EndingRCAnim.GetComponent<splineMove>().enabled);
+		Assert.False(sounds[2].isPlaying || GameObject.Find("GP") || wait.HeliJump.activeSelf);
+		Engine.Run(1.9f);
+		Assert.False(sounds[3].isPlaying);
+		Engine.Run(0.2f);
+		Assert.True(sounds[3].isPlaying);
+
+		Application.loadedLevel = 5;
+		var credits = Add<LoadNextPostCreditScene>("Credits");
+		credits.Loading = Make("Loading", null, false);
+		Engine.Run(18.1f);
+		Assert.True(credits.Loading.activeSelf && Application.requestedLevel == null);
+		Engine.Run(2);
+		Assert.Equal("6", Application.requestedLevel);
+		var mm = Make("MM");
+		Add<DeleteMM>("DeleteMM");
+		var door = Add<DoubleDoor>("DoubleDoor");
+		door.SO5 = Make("SO5", null, false);
+		Engine.Step();
+		Assert.True(mm == null && door.gameObject.activeSelf);
+		door.SO5.SetActive(true);
+		Engine.Step();
+		Assert.False(door.gameObject.activeSelf);
+	}
+
+	[Fact]
+	public void SoundsPlayAndTheMusicStays ()
+	{
+		Random.InitState(3);
+		var loop = Add<AudioLoop>("AudioLoop");
+		loop.Sounds = Enumerable.Range(0, 3).Select(i => Add<AudioSource>("Loop" + i).gameObject).ToArray();
+		loop.delay = 2;
+		var music = Add<randomGPMusic>("Music");
+		music.GP = Add<AudioSource>("GP", null, false).gameObject;
+		music.sounds = new[] { new AudioClip(), new AudioClip() };
+		var keeper = Add<GP_Script>("Keeper");
+		keeper.GP = music.GP;
+		var player = Make("Player");
+		player.tag = "Player";
+		var triggers = new Component[] { Add<HostageSound>("Hostage"), Add<SoundScriptBankRobbers>("Robbers") };
+		foreach (Component t in triggers) t.gameObject.AddComponent<AudioSource>();
+		Engine.Step();
+		Assert.Single(loop.Sounds, s => s.GetComponent<AudioSource>().isPlaying);
+		AudioSource gp = music.GP.GetComponent<AudioSource>();
+		Assert.True(gp.isPlaying && music.sounds.Contains(gp.clip) && music.GP.activeSelf);
+		foreach (GameObject s in loop.Sounds) s.GetComponent<AudioSource>().Stop();
+		Engine.Run(2);
+		Assert.Single(loop.Sounds, s => s.GetComponent<AudioSource>().isPlaying);
+		foreach (Component t in triggers)
+		{
+			Enter(t, Make("Guard"));
+			Assert.False(t.GetComponent<AudioSource>().isPlaying);
+			Enter(t, Make("Hand", player));
+			Assert.True(t.GetComponent<AudioSource>().isPlaying);
+		}
 	}
 }
