@@ -25,7 +25,7 @@ static class Program
 		var controls = Make("Controls");
 		var gp = Make("GP");
 		var objective = Make("Objective", null, false);
-		var gameplay = Make("GamePlay");
+		var gameplay = Make("GamePlay", null, false);
 		var level = Make("Level1", null, false);
 		var startCam = Make("StartCam", level);
 		startCam.AddComponent<Animator>();
@@ -109,6 +109,8 @@ static class Program
 		fail.GP_Controls = controls;
 		fail.FailDialog = Make("FailDialog", null, false);
 
+		Console.WriteLine("LevelCompleted: " + PlayerPrefs.GetInt("LevelCompleted"));
+		gameplay.SetActive(true);
 		Engine.Run(1f);
 		Console.WriteLine("Objective: " + game.objectiveText.text);
 		game.skipButtonClicked();

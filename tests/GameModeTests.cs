@@ -284,7 +284,6 @@ public class GameModeTests : Scene
 		free.gameObject.SetActive(true);
 		var exit = Add<destroyPrisoner>("Exit");
 		exit.killedCount = Add<Text>("Escaped");
-		Engine.Load();
 		Assert.False(free.People.activeSelf);
 		Assert.True(free.killedUi.activeSelf && free.escapedUI.activeSelf && free.EscapedCount.activeSelf);
 		Assert.Equal(0, PlayerPrefs.GetInt("deadCount", -1));

@@ -53,7 +53,7 @@ public class SniperLevel : Scene
 			mover.enabled = false;
 		}
 		move.target = prisoners[0];
-		game = Add<GamePlayScript>("GamePlay");
+		game = Add<GamePlayScript>("GamePlay", null, false);
 		game.levels = Levels("Level", 22);
 		game.levelsStealth = Levels("Stealth", 5);
 		game.levelsAssault = Levels("Assault", 13);
@@ -86,6 +86,7 @@ public class SniperLevel : Scene
 		fail.Loading = complete.Loading;
 		fail.GP_Controls = controls;
 		fail.FailDialog = Make("FailDialog", null, false);
+		game.gameObject.SetActive(true);
 	}
 
 	GameObject[] Levels (string name, int count)

@@ -22,8 +22,6 @@ namespace UnityEngine
 		static readonly List<KeyValuePair<Object, double>> Destroys = new List<KeyValuePair<Object, double>>();
 		const double Epsilon = 1e-5;
 
-		internal static bool s_Loaded;
-
 		public static int frameCount { get; private set; }
 
 		/// <summary>Every line Debug.Log, Debug.LogError and print wrote since the last Reset.</summary>
@@ -38,26 +36,10 @@ namespace UnityEngine
 			return go;
 		}
 
-		/// <summary>
-		/// Ends the scene's loading: until then (from Reset) objects are built and wired without
-		/// messages; here the active ones get Awake and OnEnable, in the order they were made, as
-		/// when Unity loads a scene. The first Step calls it.
-		/// </summary>
-		public static void Load ()
-		{
-			if (s_Loaded) return;
-			s_Loaded = true;
-			foreach (GameObject go in Objects.ToArray())
-				if (go.InScene && go.activeInHierarchy)
-					foreach (Component c in go.m_Components.ToArray())
-						if (c is MonoBehaviour mb && !mb.m_Awake && mb.IsAlive) mb.Wake();
-		}
-
 		/// <summary>One frame of the given seconds: pending Starts, Updates, due invokes and
 		/// coroutines, the animation clock, then the destroys.</summary>
 		public static void Step (float seconds = 0.02f)
 		{
-			Load();
 			frameCount++;
 			Time.deltaTime = seconds * Time.timeScale;
 			Time.s_Time += Time.deltaTime;
@@ -109,7 +91,6 @@ namespace UnityEngine
 				if (go.InScene && go.transform.m_Parent == null && go.activeInHierarchy) go.Deactivate();
 			foreach (GameObject go in Objects) go.m_Destroyed = true;
 			Objects.Clear();
-			s_Loaded = false;
 			Invokes.Clear();
 			Coroutines.Clear();
 			Destroys.Clear();

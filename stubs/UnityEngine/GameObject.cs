@@ -44,7 +44,7 @@ namespace UnityEngine
 			if (value == m_Active) return;
 			bool was = activeInHierarchy;
 			m_Active = value;
-			if (!InScene || !Engine.s_Loaded || was == activeInHierarchy) return;
+			if (!InScene || was == activeInHierarchy) return;
 			if (value) Activate(); else Deactivate();
 		}
 
@@ -86,7 +86,7 @@ namespace UnityEngine
 			var c = (Component)Activator.CreateInstance(type, true);
 			c.m_GameObject = this;
 			m_Components.Add(c);
-			if (c is MonoBehaviour mb && InScene && Engine.s_Loaded && activeInHierarchy) mb.Wake();
+			if (c is MonoBehaviour mb && InScene && activeInHierarchy) mb.Wake();
 			return c;
 		}
 
@@ -149,7 +149,7 @@ namespace UnityEngine
 			{
 				if (value == m_Enabled) return;
 				m_Enabled = value;
-				if (this is MonoBehaviour mb && m_GameObject.InScene && Engine.s_Loaded && m_GameObject.activeInHierarchy)
+				if (this is MonoBehaviour mb && m_GameObject.InScene && m_GameObject.activeInHierarchy)
 				{
 					if (value) mb.Wake();
 					else if (mb.m_Awake) mb.Call("OnDisable");

@@ -60,7 +60,7 @@ namespace UnityEngine
 				if (pair.Key is Component c) CopyFields(c, (Component)pair.Value, map);
 			copy.transform.position = position;
 			copy.transform.rotation = rotation;
-			if (Engine.s_Loaded && copy.activeInHierarchy) copy.Activate();
+			if (copy.activeInHierarchy) copy.Activate();
 			return (T)(object)copy;
 		}
 
