@@ -119,8 +119,8 @@ public class LevelCompleteScript : MonoBehaviour
             {
                 no_of_levels++;
                 Debug.Log("setting level limit here ");
-                // Capped at 4; any value past 4 is stored as is.
-                if (no_of_levels == 4)
+                // One-shot unlocks are capped at 4.
+                if (no_of_levels >= 4)
                 {
                     PlayerPrefs.SetInt("OneShotOneKillLevelCompleted", 4);
                     print("level unlocked  after addition : " + no_of_levels);

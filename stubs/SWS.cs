@@ -18,7 +18,7 @@ namespace SWS
 		/// <summary>The last waypoint reached.</summary>
 		public int currentPoint;
 
-		readonly Dictionary<int, float> delays = new Dictionary<int, float>();
+		Dictionary<int, float> delays = new Dictionary<int, float>();
 		bool moving, paused;
 		float waiting;
 
@@ -67,6 +67,8 @@ namespace SWS
 			pathContainer = path;
 			StartMove();
 		}
+
+		internal override void AfterCopy () { delays = new Dictionary<int, float>(delays); }
 
 		/// <summary>The seconds to wait on reaching the waypoint.</summary>
 		public void SetDelay (int point, float seconds) { delays[point] = seconds; }

@@ -58,7 +58,12 @@ public static class GooglePlayCenterWrapper
 	public const string achievement_4 = "achievement_4";
 	public const string achievement_5 = "achievement_5";
 
-	public static bool isSignedIn () { return false; }
+	public static bool isSignedIn ()
+	{
+		Debug.Log("GooglePlayCenterWrapper.isSignedIn false");
+		return false;
+	}
+
 	public static void beginSignIn () { Debug.Log("GooglePlayCenterWrapper.beginSignIn"); }
 	public static void showLeaderboard (string id) { Debug.Log("GooglePlayCenterWrapper.showLeaderboard " + id); }
 	public static void showAcievements () { Debug.Log("GooglePlayCenterWrapper.showAcievements"); }

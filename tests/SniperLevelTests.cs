@@ -318,12 +318,12 @@ public class SniperLevelTests : SniperLevel
 		Assert.Equal((1, "gunSelection"), (PlayerPrefs.GetInt("levelNumber"), Application.requestedLevel));
 		Assert.Equal(8, Complete(Assault, 13, "AssaultLevelCompleted", 13));
 		Assert.Equal((1, "gunSelection 1"), (PlayerPrefs.GetInt("levelNumber"), Application.requestedLevel));
-		Assert.Equal(1, Complete(OneShot, 4, "OneShotOneKillLevelCompleted", 1));
+		Assert.Equal(4, Complete(OneShot, 4, "OneShotOneKillLevelCompleted", 4));
 		Assert.Equal((1, "gunSelection 1"), (PlayerPrefs.GetInt("levelNumber"), Application.requestedLevel));
 		Play(OneShot, 3);
-		PlayerPrefs.SetInt("OneShotOneKillLevelCompleted", 3);
+		PlayerPrefs.SetInt("OneShotOneKillLevelCompleted", 1);
 		complete.CompleteCall();
-		Assert.Equal(4, PlayerPrefs.GetInt("OneShotOneKillLevelCompleted"));
+		Assert.Equal(1, PlayerPrefs.GetInt("OneShotOneKillLevelCompleted"));
 		Engine.Run(1.1f);
 		Assert.False(Logged("ShowAd"));
 		complete.CompleteCall();

@@ -158,6 +158,7 @@ namespace UnityEngine
 					|| !Slab(origin.z, d.z, min.z, max.z, ref near, ref far) || near <= 0 || near >= hitInfo.distance) continue;
 				hitInfo = new RaycastHit { collider = box, point = origin + d * near, distance = near };
 			}
+			if (hitInfo.collider == null) hitInfo = default(RaycastHit);
 			return hitInfo.collider != null;
 		}
 
