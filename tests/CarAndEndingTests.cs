@@ -147,7 +147,7 @@ public class CarAndEndingTests : Scene
 		copCar.setTarget();
 		Engine.Step();
 		Assert.True(Faces(car.transform, copCar.dummyTarget.GetChild(1).position));
-		mover.currentPoint = 2;
+		Engine.Run(4.1f);
 		copCar.setTarget();
 		Assert.Equal(copCar.dummyTarget.GetChild(1), copCar.target);
 		copCar.openDoors();

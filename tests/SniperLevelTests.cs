@@ -231,11 +231,11 @@ public class SniperLevelTests : SniperLevel
 		Engine.Step();
 		Assert.Equal(50, prisoners[0].GetComponent<DamageManager>().hp);
 		Engine.Run(3);
+		Shoot(prisoners[0]);
 		controls.SetActive(false);
 		scope.SetActive(false);
 		gun.GunCam.SetActive(false);
 		Time.timeScale = 0.2f;
-		Shoot(prisoners[0]);
 		Engine.Step();
 		Assert.True(prisoners[0] == null);
 		var body = GameObject.Find("HumanRagdoll(Clone)");
@@ -253,9 +253,9 @@ public class SniperLevelTests : SniperLevel
 		var ground = Add<BoxCollider>("Ground");
 		ground.transform.position = new Vector3(0, 0, 20);
 		ground.size = new Vector3(100, 1, 100);
-		controls.SetActive(false);
 		gun.transform.eulerAngles = new Vector3(60, 0, 0);
 		gunControl.Fire();
+		controls.SetActive(false);
 		Engine.Step();
 		Engine.Step();
 		Assert.Equal(0.5f, Time.timeScale);
