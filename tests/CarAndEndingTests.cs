@@ -7,14 +7,6 @@ using Xunit;
 
 public class CarAndEndingTests : Scene
 {
-	static splineMove Mover (GameObject go, params Vector3[] points)
-	{
-		var mover = go.AddComponent<splineMove>();
-		mover.pathContainer = Add<PathManager>(go.name + "Path");
-		mover.pathContainer.waypoints = points.Select(p => { var t = Make("Point").transform; t.position = p; return t; }).ToArray();
-		return mover;
-	}
-
 	[Fact]
 	public void IntroEndsAndCarControlsComeOn ()
 	{

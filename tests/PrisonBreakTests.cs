@@ -105,11 +105,12 @@ public class PrisonBreakTests : Scene
 		Assert.True(Playing(hero, "idle") && !hero.Backward_Bool);
 	}
 
-	static GameObject Guard (string name)
+	/// <summary>A patrolling guard, on a path through the points when given.</summary>
+	static GameObject Guard (string name, params Vector3[] path)
 	{
 		var guard = Make(name);
 		guard.tag = "Guard";
-		guard.AddComponent<splineMove>();
+		if (path.Length > 0) Mover(guard, path); else guard.AddComponent<splineMove>();
 		Clips(guard, 1, "walk", "susp", "susp2", "alert", "down");
 		return guard;
 	}
@@ -258,10 +259,7 @@ public class PrisonBreakTests : Scene
 		Assert.True(guard == null);
 
 		var trigger = Add<GuardTrigger>("GuardTrigger");
-		GameObject walker = Guard("Walker");
-		walker.GetComponent<splineMove>().pathContainer = Add<PathManager>("Path");
-		walker.GetComponent<splineMove>().pathContainer.waypoints = new[] { Make("P0").transform, Make("P1").transform };
-		walker.GetComponent<splineMove>().pathContainer.waypoints[1].position = new Vector3(0, 0, 100);
+		GameObject walker = Guard("Walker", Vector3.zero, new Vector3(0, 0, 100));
 		Engine.Step();
 		Enter(trigger, walker);
 		Assert.True(walker.GetComponent<Animation>().IsPlaying("susp"));
@@ -365,11 +363,7 @@ public class PrisonBreakTests : Scene
 	static GameObject Runner ()
 	{
 		var runner = Make("Runner");
-		var mover = runner.AddComponent<splineMove>();
-		mover.enabled = false;
-		mover.pathContainer = Add<PathManager>("RunPath");
-		mover.pathContainer.waypoints = new[] { Make("Start").transform, Make("End").transform };
-		mover.pathContainer.waypoints[1].position = new Vector3(0, 0, 100);
+		Mover(runner, Vector3.zero, new Vector3(0, 0, 100)).enabled = false;
 		var run = runner.AddComponent<FPS_Runner>();
 		run.enabled = false;
 		run.Wait = 2;

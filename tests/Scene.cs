@@ -3,6 +3,7 @@
 using System;
 using System.Linq;
 using UnityEngine;
+using SWS;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -82,5 +83,14 @@ public abstract class Scene
 	protected static bool Faces (Transform t, Vector3 point)
 	{
 		return Vector3.Distance((point - t.position).normalized, t.forward) < 1e-3f;
+	}
+
+	/// <summary>A splineMove on the object, on a path through the points.</summary>
+	protected static splineMove Mover (GameObject go, params Vector3[] points)
+	{
+		var mover = go.AddComponent<splineMove>();
+		mover.pathContainer = Add<PathManager>(go.name + "Path");
+		mover.pathContainer.waypoints = points.Select(p => { var t = Make("Point").transform; t.position = p; return t; }).ToArray();
+		return mover;
 	}
 }

@@ -43,12 +43,7 @@ public class SniperLevel : Scene
 			prisoners[i].AddComponent<DamageManager>();
 			prisoners[i].AddComponent<Animation>().AddClip("run", 1);
 			prisoners[i].AddComponent<Animator>().enabled = false;
-			var path = Add<PathManager>("Path" + i);
-			path.waypoints = new[] { Make("A" + i).transform, Make("B" + i).transform };
-			path.waypoints[0].position = new Vector3(i * 10 - 5, 0, 30);
-			path.waypoints[1].position = new Vector3(i * 10 - 5, 0, 60);
-			var mover = prisoners[i].AddComponent<splineMove>();
-			mover.pathContainer = path;
+			splineMove mover = Mover(prisoners[i], new Vector3(i * 10 - 5, 0, 30), new Vector3(i * 10 - 5, 0, 60));
 			mover.speed = 1;
 			mover.enabled = false;
 		}

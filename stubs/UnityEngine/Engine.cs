@@ -141,8 +141,11 @@ namespace UnityEngine
 			}
 			else if (obj is Component c)
 			{
-				if (c is MonoBehaviour mb && mb.m_Enabled && mb.m_Awake && c.gameObject.activeInHierarchy) mb.Call("OnDisable");
-				if (c is MonoBehaviour b) StopCoroutines(b, null);
+				if (c is MonoBehaviour mb)
+				{
+					if (mb.m_Enabled && mb.m_Awake && c.gameObject.activeInHierarchy) mb.Call("OnDisable");
+					StopCoroutines(mb, null);
+				}
 				c.m_Destroyed = true;
 				c.gameObject.m_Components.Remove(c);
 			}
