@@ -301,6 +301,7 @@ public class LSS_Script : MonoBehaviour,IGSSInAppPurchases
 		// The mode flags are static fields, so they survive the scene load and the gun-selection
 		// scene can read them.
 		SniperGamesConstant.isStealthMode = false;
+		arbazstaticclass.oneShotOneKillMode = false;
 
 		Application.LoadLevel ("gunSelection");
 	}
@@ -309,6 +310,7 @@ public class LSS_Script : MonoBehaviour,IGSSInAppPurchases
 		Loading.SetActive (true);
 		PlayerPrefs.SetInt ("levelNumber", index);
 		SniperGamesConstant.isStealthMode = true;
+		arbazstaticclass.oneShotOneKillMode = false;
 
 		Application.LoadLevel ("gunSelection");
 	}
@@ -318,6 +320,7 @@ public class LSS_Script : MonoBehaviour,IGSSInAppPurchases
 		PlayerPrefs.SetInt ("levelNumber", index);
 		arbazstaticclass.assaultmode = true;
 		arbazstaticclass.oneShotOneKillMode = false;
+		SniperGamesConstant.isStealthMode = false;
 		Application.LoadLevelAsync ("gunSelection 1");
 	}
 
@@ -327,6 +330,7 @@ public class LSS_Script : MonoBehaviour,IGSSInAppPurchases
 		PlayerPrefs.SetInt ("levelNumber", index);
 		arbazstaticclass.oneShotOneKillMode = true;
 		arbazstaticclass.assaultmode = false;
+		SniperGamesConstant.isStealthMode = false;
 
 		Application.LoadLevelAsync ("gunSelection 1");
 	}

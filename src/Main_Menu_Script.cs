@@ -154,6 +154,7 @@ public class Main_Menu_Script : MonoBehaviour,IGSSInAppPurchases
 	{
 		ConsoliAds.Instance.LogScreen ("Display rate dialoug");
 		Application.OpenURL("https://play.google.com/store/apps/details?id=com.pelderix.police.sniper.prison.gaurd&hl=en");
+		PlayerPrefs.SetInt("AlreadyRated", 1);
 		HideRateDialog();
 	}
 	

@@ -4,7 +4,7 @@ namespace ALLEVAN
 {
 	/// <summary>
 	/// The player's health in assault levels, on the NewAllKill object: each hit plays the gunfire and
-	/// lowers it, and when it runs out the level fails through NewAllKill.Game_end_message.
+	/// lowers it, and when it runs out the level fails through NewAllKill.Game_end_message; later hits do nothing.
 	/// </summary>
 	public class playerhealth : MonoBehaviour
 	{
@@ -12,6 +12,7 @@ namespace ALLEVAN
 
 		public void TakeDamage (float damage)
 		{
+			if (health <= 0) return;
 			gameObject.GetComponent<AudioSource>().Play();
 			health -= damage;
 			if (health <= 0)

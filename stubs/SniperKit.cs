@@ -1,8 +1,7 @@
-// Stand-in for the sniper kit that the scripts use (Gun, FPSInputController, DamageManager, AS_Bullet,
-// AS_BulletHiter): the members the scripts call, worked out from what they call and show. Rounds are
-// counted in src's arbazstaticclass.
+// Stand-in for the sniper kit that the scripts use (Gun, FPSInputController, AS_Bullet, AS_BulletHiter):
+// the members the scripts call, worked out from what they call and show. Rounds are counted in src's
+// arbazstaticclass.
 using UnityEngine;
-using UnityEngine.UI;
 
 public class Gun : MonoBehaviour
 {
@@ -29,9 +28,11 @@ public class Gun : MonoBehaviour
 		if (arbazstaticclass.bullets <= 0) return;
 		arbazstaticclass.bullets--;
 		DamageManager target = null;
+		GameObject hitObject = null;
 		RaycastHit hit;
 		if (Physics.Raycast(transform.position, transform.forward, out hit))
 		{
+			hitObject = hit.collider.gameObject;
 			target = hit.collider.GetComponent<DamageManager>();
 			if (target == null && BulletHitGround != null) Instantiate(BulletHitGround, hit.point, Quaternion.identity);
 		}
@@ -41,7 +42,7 @@ public class Gun : MonoBehaviour
 			bullet.Controls = Controls;
 			bullet.GunCam = GunCam;
 			bullet.Scope = Scope;
-			bullet.Target = target == null ? null : target.gameObject;
+			bullet.Target = hitObject;
 			bullet.destroyed = target == null;
 		}
 		if (target != null) target.ApplyDamage(Damage);
@@ -79,46 +80,6 @@ public class FPSInputController : MonoBehaviour
 	public void Zoom () { Gun.Zoom(); }
 	public void ZoomIn () { Gun.ZoomIn(); }
 	public void ZoomOut () { Gun.ZoomOut(); }
-}
-
-public class DamageManager : MonoBehaviour
-{
-	public int hp = 100;
-
-	/// <summary>The ragdoll prefab left where the body falls.</summary>
-	public GameObject DeadReplacement;
-
-	/// <summary>Set on free-mode prisoners: the kill is counted and shown.</summary>
-	public Text killedCount;
-
-	bool dead;
-
-	public void ApplyDamage (int damage)
-	{
-		hp -= damage;
-		if (hp <= 0 && !dead) Dead();
-	}
-
-	/// <summary>Sent by barrelkill to enemies in a blast.</summary>
-	public void BarrelHurt ()
-	{
-		ApplyDamage(hp);
-	}
-
-	void Dead ()
-	{
-		dead = true;
-		if (DeadReplacement != null) Instantiate(DeadReplacement, transform.position, transform.rotation);
-		if (killedCount != null)
-		{
-			string key = arbazstaticclass.assaultmode ? "killCountInAssualtMode"
-				: PlayerPrefs.GetInt("levelNumber", 1) == 22 ? "killCountInHardMode" : "killCountInEasyMode";
-			int count = PlayerPrefs.GetInt(key) + 1;
-			PlayerPrefs.SetInt(key, count);
-			killedCount.text = count.ToString();
-		}
-		Destroy(gameObject);
-	}
 }
 
 /// <summary>The bullet copied by Gun: what LookAtHuman's bullet camera reads.</summary>

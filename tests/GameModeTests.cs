@@ -248,9 +248,9 @@ public class GameModeTests : Scene
 		Assert.False(allKill.GetComponent<AudioSource>().isPlaying);
 		Engine.Run(2.6f);
 		Assert.True(health.health <= 0 && fail.FailDialog.activeSelf);
-		Assert.True(Logged("assualt level number 7 failed"));
 		Engine.Run(3);
 		Assert.Equal(1, Fails());
+		Assert.Single(Engine.Log, line => line.Contains("assualt level number 7 failed"));
 	}
 
 	[Fact]

@@ -98,8 +98,8 @@ public class MenuTests : Scene
 		Assert.True(eighth.RateDialog.activeSelf);
 		Assert.False(eighth.PlayButton.activeSelf);
 		Assert.False(eighth.RemoveAdsButton.activeSelf);
+		eighth.rateUSButton();
 		PlayerPrefs.SetInt("ShowRateDialog", 16);
-		PlayerPrefs.SetInt("AlreadyRated", 1);
 		Main_Menu_Script rated = Menu();
 		Engine.Step();
 		Assert.False(rated.RateDialog.activeSelf);
@@ -238,15 +238,15 @@ public class MenuTests : Scene
 		lss.levelCardClickedStealthMode(3);
 		Assert.True(SniperGamesConstant.isStealthMode && lss.Loading.activeSelf);
 		Assert.Equal("gunSelection", Application.requestedLevel);
-		lss.levelCardClicked(7);
-		Assert.False(SniperGamesConstant.isStealthMode);
-		Assert.Equal(7, PlayerPrefs.GetInt("levelNumber"));
+		lss.levelCardClickedAssaultMode(5);
+		Assert.True(arbazstaticclass.assaultmode && !arbazstaticclass.oneShotOneKillMode && !SniperGamesConstant.isStealthMode);
+		Assert.Equal(5, PlayerPrefs.GetInt("levelNumber"));
 		lss.levelCardClickedOneShotMode(2);
 		Assert.True(arbazstaticclass.oneShotOneKillMode && !arbazstaticclass.assaultmode);
 		Assert.Equal("gunSelection 1", Application.requestedLevel);
-		lss.levelCardClickedAssaultMode(5);
-		Assert.True(arbazstaticclass.assaultmode && !arbazstaticclass.oneShotOneKillMode);
-		Assert.Equal(5, PlayerPrefs.GetInt("levelNumber"));
+		lss.levelCardClicked(7);
+		Assert.False(SniperGamesConstant.isStealthMode || arbazstaticclass.oneShotOneKillMode);
+		Assert.Equal(7, PlayerPrefs.GetInt("levelNumber"));
 
 		lss.TopScorerInEasyMode();
 		Assert.True(Logged("beginSignIn"));

@@ -262,6 +262,7 @@ public class SniperLevelTests : SniperLevel
 		Engine.Run(2.1f);
 		Assert.True(controls.activeSelf);
 		Assert.Equal(1f, Time.timeScale);
+		Assert.False(Logged("Error"));
 	}
 
 	[Fact]
