@@ -4,7 +4,8 @@ namespace ALLEVAN
 {
 	/// <summary>
 	/// The player's health in assault levels, on the NewAllKill object: each hit plays the gunfire and
-	/// lowers it, and when it runs out the level fails through NewAllKill.Game_end_message; later hits do nothing.
+	/// lowers it, and when it runs out the level fails through NewAllKill.Game_end_message; later hits
+	/// do nothing.
 	/// </summary>
 	public class playerhealth : MonoBehaviour
 	{
