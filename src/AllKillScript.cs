@@ -49,6 +49,8 @@ public class AllKillScript : MonoBehaviour {
 				TriggerBoxes [i].SetActive(false);
 			} 
 			StartCoroutine(PrisonerSprint());
+			// Once is enough; the coroutine runs on while Update stops.
+			enabled = false;
 		}
 	}
 

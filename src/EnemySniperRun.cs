@@ -40,21 +40,23 @@ public class EnemySniperRun : MonoBehaviour
 
 	IEnumerator ShootPlayer ()
 	{
-		Enemy.GetComponent<splineMove>().Pause();
-		Enemy.GetComponent<Animation>().Play("ShootStraight");
+		// Kept here, since the next enemy to enter replaces Enemy.
+		GameObject enemy = Enemy;
+		enemy.GetComponent<splineMove>().Pause();
+		enemy.GetComponent<Animation>().Play("ShootStraight");
 		// The wait uses twice the ShootUp clip's length while ShootStraight plays, so both clips
 		// must exist.
-		yield return new WaitForSeconds(Enemy.GetComponent<Animation>()["ShootUp"].length*2);
+		yield return new WaitForSeconds(enemy.GetComponent<Animation>()["ShootUp"].length*2);
 		// This deducts health once per trigger entry, and a fresh entry starts another overlapping
 		// shot.
 		HealthBar.fillAmount = HealthBar.fillAmount - Damage;
 		yield return new WaitForSeconds(3.0f);
 		// The enemy can be destroyed during the waits, and a destroyed object tests false here.
-		if(Enemy)
+		if(enemy)
 		{
-			Enemy.GetComponent<Animation>().Stop();
-			Enemy.GetComponent<splineMove>().Resume();
-			Enemy.GetComponent<Animation>().Play ("RunForward");
+			enemy.GetComponent<Animation>().Stop();
+			enemy.GetComponent<splineMove>().Resume();
+			enemy.GetComponent<Animation>().Play ("RunForward");
 		}
 
 	}

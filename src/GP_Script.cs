@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Keeps the GP object alive across scene loads, activating it only when no active object named
-/// "GP" is found.
+/// "GP" is found; a scene's copy is kept only then.
 /// </summary>
 public class GP_Script : MonoBehaviour
 {
@@ -15,8 +15,8 @@ public class GP_Script : MonoBehaviour
 	{
 		if (!GameObject.Find ("GP")) {
 			GP.SetActive (true);
+			DontDestroyOnLoad (GP);
 		}
-		DontDestroyOnLoad (GP);
 	}
 	
 	private void Update()

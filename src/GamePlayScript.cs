@@ -325,6 +325,11 @@ public class GamePlayScript : MonoBehaviour
                 levels[currentLevel - 1].transform.GetChild(0).GetComponent<StartCamScript>().DelayWait();
             }
         }
+        else if (SniperGamesConstant.isStealthMode)
+        {
+            levelsStealth[currentLevel - 1].transform.GetChild(0).GetComponent<StartCamScript>().GetComponent<Animator>().enabled = false;
+            levelsStealth[currentLevel - 1].transform.GetChild(0).GetComponent<StartCamScript>().DelayWait();
+        }
         else
         {
             levels[currentLevel - 1].transform.GetChild(0).GetComponent<StartCamScript>().GetComponent<Animator>().enabled = false;
@@ -342,7 +347,9 @@ public class GamePlayScript : MonoBehaviour
     {
         skipButton.SetActive(false);
         int level = PlayerPrefs.GetInt("levelNumber", 1);
-        if (!SniperGamesConstant.isStealthMode && !arbazstaticclass.assaultmode)
+        if (arbazstaticclass.oneShotOneKillMode)
+            levelsOneShotOneKill[level - 1].transform.GetChild(0).GetComponent<StartCamScript>().Obj_Ok();
+        else if (!SniperGamesConstant.isStealthMode && !arbazstaticclass.assaultmode)
         {
             levels[level - 1].transform.GetChild(0).GetComponent<StartCamScript>().Obj_Ok();
         }

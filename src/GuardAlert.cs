@@ -35,12 +35,11 @@ public class GuardAlert : MonoBehaviour
 	private void Update()
 	{
 
-		// Compares distances from the world origin, not the distance between the guard and the
-		// player.
-		float dist = (this.gameObject.transform.position.magnitude - FPS.position.magnitude);		
+		// The distance between the guard and the player.
+		float dist = (this.gameObject.transform.position - FPS.position).magnitude;		
 		RaycastHit hit;		
 		
-		if ( FOV_Cone.GetComponent<FOV_Script>().PlayerMesh == true && PlayerDetected == false)
+		if ( FOV_Cone.GetComponent<FOV_Script>().PlayerMesh == true && PlayerDetected == false && GuardDown == false)
 		{
 			// Counts as seen only if the line to the player reaches the Player tag first, so cover
 			// blocks detection.
@@ -227,6 +226,8 @@ public class GuardAlert : MonoBehaviour
 		if (other.GetComponent<Collider>().transform.root.tag == "Bullet")
 		{
 			print ("bullet entered");
+			FOV_Cone.SetActive(false);
+			GuardDown = true;
 			Guard.GetComponent<SWS.splineMove>().Stop();
 			Guard.GetComponent<Animation>().Play("down");
 			StartCoroutine(DestroyGO());
@@ -235,6 +236,8 @@ public class GuardAlert : MonoBehaviour
 
 	public void GuardShot()
 	{
+			FOV_Cone.SetActive(false);
+			GuardDown = true;
 			Guard.GetComponent<SWS.splineMove>().Stop();
 			Guard.GetComponent<Animation>().Play("down");
 			StartCoroutine(DestroyGO());

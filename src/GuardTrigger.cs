@@ -40,9 +40,11 @@ public class GuardTrigger : MonoBehaviour
 
 	IEnumerator MoveAgain ()
 	{
-		Guard.GetComponent<Animation>().Play("susp");
+		// Kept here, since the next guard to enter replaces Guard.
+		GameObject guard = Guard;
+		guard.GetComponent<Animation>().Play("susp");
         yield return new WaitForSeconds(5f);
-        Guard.GetComponent<Animation>().Play("walk");
-        Guard.GetComponent<SWS.splineMove>().Resume();
+        guard.GetComponent<Animation>().Play("walk");
+        guard.GetComponent<SWS.splineMove>().Resume();
     }
 }

@@ -286,7 +286,7 @@ public class LSS_Script : MonoBehaviour,IGSSInAppPurchases
 	public void TopScorerInAssualtMode()
 	{
 		if (GooglePlayCenterWrapper.isSignedIn ()) {
-			GooglePlayCenterWrapper.showLeaderboard (GooglePlayCenterWrapper.leaderboard_most_kills__hard_mode);
+			GooglePlayCenterWrapper.showLeaderboard (Configuration.LeaderBoardAssaultMode);
 		} else {
 			GooglePlayCenterWrapper.beginSignIn();
 		}

@@ -53,10 +53,6 @@ public class LookAtHuman : MonoBehaviour
         {
 			transform.LookAt(target.transform.position);
 		}
-		else
-        {
-			transform.LookAt(target.transform.position);
-		}
         #endregion
     }
     #region Gun View Invoke

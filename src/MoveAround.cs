@@ -93,14 +93,14 @@ public class MoveAround : MonoBehaviour
             if (touch.phase == TouchPhase.Began)
             {
                 // Aiming starts only if the first touch began inside the drag area; it stays on
-                // until that touch ends.
+                // until that touch ends or is cancelled.
                 if (DragArea.Contains(Input.GetTouch(0).position))
                 {
                     TouchRotateArea = true;
                 }
             }
 
-            if (touch.phase == TouchPhase.Ended)
+            if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled)
             {
                 TouchRotateArea = false;
             }

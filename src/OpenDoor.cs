@@ -82,4 +82,12 @@ public class OpenDoor : MonoBehaviour
             Entered = true;
         }
     }
+
+    void OnTriggerExit(Collider other)
+    {
+        if (other.GetComponent<Collider>().transform.root.tag == "Player")
+        {
+            Entered = false;
+        }
+    }
 }

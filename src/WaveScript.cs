@@ -115,8 +115,7 @@ public class WaveScript : MonoBehaviour {
 	/// </summary>
 	void OnTriggerEnter (Collider other) {
 		if (other.GetComponent<Collider> ().transform.root.tag == "Enemy") {
-			// GameOver is never set here, so several entries can each start their own fail
-			// sequence.
+			// GameFail sets GameOver, so only the first entry starts the fail sequence.
 			if (GameOver == false) {
 				StartCoroutine (GameFail ());
 			}
@@ -130,6 +129,7 @@ public class WaveScript : MonoBehaviour {
 	}
 
 	IEnumerator GameFail () {
+		GameOver = true;
 		FailObj.SetActive (true);
 		yield return new WaitForSeconds (2.0f);
 		GameObject.Find ("LevelFail").GetComponent<FailScript> ().FailClick ();

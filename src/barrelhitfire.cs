@@ -46,9 +46,12 @@ public class barrelhitfire : MonoBehaviour
 
 	void BulletHitBarrel()
 	{
-		Instantiate (explosion, gameObject.transform.position, gameObject.transform.rotation);
-		barrelspherecollider.SetActive (true);
-		StartCoroutine ("explosioneffectover");
+		if (!done) {
+			Instantiate (explosion, gameObject.transform.position, gameObject.transform.rotation);
+			barrelspherecollider.SetActive (true);
+			StartCoroutine ("explosioneffectover");
+			done = true;
+		}
 	}
 
 }

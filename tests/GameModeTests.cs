@@ -207,11 +207,12 @@ public class GameModeTests : Scene
 		Assert.True(enemy.GetComponent<Animation>().IsPlaying("ShootStraight"));
 		Engine.Run(2.1f);
 		Assert.Equal(0.44f, health.Health.fillAmount, 4);
+		GameObject next = Walker("Next", true);
+		next.tag = "Enemy";
+		next.AddComponent<Animation>().AddClip("ShootUp", 1);
+		Enter(run, next);
 		Engine.Run(3);
-		Assert.True(enemy.GetComponent<Animation>().IsPlaying("RunForward"));
-		Enter(run, enemy);
-		Engine.Run(2.1f);
-		Assert.False(health.GP_Controls.activeSelf);
+		Assert.True(enemy.GetComponent<Animation>().IsPlaying("RunForward") && !health.GP_Controls.activeSelf);
 		Engine.Run(1);
 		Assert.True(fail.FailDialog.activeSelf);
 		Engine.Run(5);
@@ -340,7 +341,9 @@ public class GameModeTests : Scene
 		Assert.True(enemy == null);
 		Engine.Run(2);
 		Assert.False(barrel.gameObject.activeSelf || barrel.barrelspherecollider.activeSelf);
-		barrel.gameObject.SetActive(true);
+		barrel = Add<barrelhitfire>("Barrel2");
+		barrel.explosion = Engine.Prefab("Explosion");
+		barrel.barrelspherecollider = Make("Blast2", null, false);
 		barrel.SendMessage("BulletHitBarrel");
 		Assert.NotNull(GameObject.Find("Explosion(Clone)"));
 		Assert.True(barrel.barrelspherecollider.activeSelf);

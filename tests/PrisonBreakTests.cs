@@ -188,6 +188,7 @@ public class PrisonBreakTests : Scene
 	{
 		FailScript fail = LevelFail();
 		GuardAlert alert = Watcher(Hero(), 20);
+		alert.transform.position = new Vector3(10, 0, 0);
 		Engine.Step();
 		Assert.True(alert.PlayerDetected && alert.GuardCam.activeSelf && !alert.GP_Controls.activeSelf && !alert.FOV_Cone.activeSelf);
 		Engine.Run(2.1f);
@@ -205,7 +206,7 @@ public class PrisonBreakTests : Scene
 	[Fact]
 	public void NearGuardWaitsAndCoverBlocksTheView ()
 	{
-		GuardAlert alert = Watcher(Hero(), 0);
+		GuardAlert alert = Watcher(Hero(), 9);
 		Engine.Step();
 		Assert.True(alert.Q_Mark.activeSelf && alert.GetComponent<Animation>().IsPlaying("susp2") && alert.GP_Controls.activeSelf);
 		alert.FOV_Cone.SendMessage("OnTriggerExit", alert.FPS.GetComponent<Collider>());
@@ -214,7 +215,7 @@ public class PrisonBreakTests : Scene
 		Assert.True(alert.GetComponent<Animation>().IsPlaying("walk"));
 
 		NewScene();
-		alert = Watcher(Hero(), 0);
+		alert = Watcher(Hero(), 9);
 		Engine.Run(3.1f);
 		Assert.False(alert.GP_Controls.activeSelf);
 
@@ -230,7 +231,7 @@ public class PrisonBreakTests : Scene
 	public void GuardsGoDownAndTriggersPauseThem ()
 	{
 		FPS_Controller hero = Hero();
-		GuardAlert alert = Watcher(hero, 0);
+		GuardAlert alert = Watcher(hero, 9);
 		alert.FOV_Cone.SendMessage("OnTriggerExit", hero.GetComponent<Collider>());
 		Engine.Run(3.1f);
 		Enter(alert, hero.gameObject);
@@ -253,18 +254,22 @@ public class PrisonBreakTests : Scene
 		Engine.Step();
 		var bullet = Make("Bullet");
 		bullet.tag = "Bullet";
+		Enter(shot.FOV_Cone.GetComponent<FOV_Script>(), hero.gameObject);
 		Enter(shot, bullet);
-		Assert.True(guard.GetComponent<Animation>().IsPlaying("down"));
+		Engine.Step();
+		Assert.True(guard.GetComponent<Animation>().IsPlaying("down") && !shot.PlayerDetected && !shot.FOV_Cone.activeSelf);
 		Engine.Run(4.1f);
 		Assert.True(guard == null);
 
 		var trigger = Add<GuardTrigger>("GuardTrigger");
-		GameObject walker = Guard("Walker", Vector3.zero, new Vector3(0, 0, 100));
+		GameObject walker = Guard("Walker", Vector3.zero, new Vector3(0, 0, 100)), next = Guard("Next", Vector3.zero, new Vector3(0, 0, 100));
 		Engine.Step();
 		Enter(trigger, walker);
 		Assert.True(walker.GetComponent<Animation>().IsPlaying("susp"));
 		Vector3 at = walker.transform.position;
-		Engine.Run(4.9f);
+		Engine.Run(1);
+		Enter(trigger, next);
+		Engine.Run(3.9f);
 		Assert.Equal(at, walker.transform.position);
 		Engine.Run(0.2f);
 		Assert.True(walker.GetComponent<Animation>().IsPlaying("walk"));
@@ -442,7 +447,7 @@ public class PrisonBreakTests : Scene
 		Assert.True(GameObject.Find("HeadCam").GetComponent<Camera>().enabled && all.FPS_hero.GetComponent<Animation>().IsPlaying("walk"));
 		Assert.Equal((9f, 2f), (runner.GetComponent<splineMove>().speed, all.FPS_hero.GetComponent<Animation>()["walk"].speed));
 		Engine.Run(6);
-		Assert.False(fail.FailDialog.activeSelf);
+		Assert.False(fail.FailDialog.activeSelf || Logged("Error"));
 		all.OnSkip();
 		Assert.False(all.skip.activeSelf);
 

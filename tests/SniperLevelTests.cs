@@ -86,6 +86,9 @@ public class SniperLevelTests : SniperLevel
 		game.okButtonClicked();
 		Engine.Run(5);
 		Assert.False(objective.activeSelf);
+		Play(Stealth, 2);
+		game.skipButtonClicked();
+		Assert.False(Cam(2).GetComponent<Animator>().enabled);
 	}
 
 	[Fact]
@@ -112,7 +115,7 @@ public class SniperLevelTests : SniperLevel
 		Make("Barrels");
 		Add<splineMove>("prisoner_T_01_Bomber").pathContainer = prisoners[0].GetComponent<splineMove>().pathContainer;
 		game.okButtonClicked();
-		Assert.Null(GameObject.Find("Barrels"));
+		Assert.True(GameObject.Find("Barrels") == null && !Cam(4).gameObject.activeSelf);
 		Assert.Equal(new Vector3(-5, 0, 30), GameObject.Find("prisoner_T_01_Bomber").transform.position);
 	}
 
@@ -262,6 +265,8 @@ public class SniperLevelTests : SniperLevel
 		Engine.Run(2.1f);
 		Assert.True(controls.activeSelf);
 		Assert.Equal(1f, Time.timeScale);
+		Shoot(prisoners[1]);
+		Engine.Run(2);
 		Assert.False(Logged("Error"));
 	}
 
