@@ -73,7 +73,7 @@ public class FailScript : MonoBehaviour
         Time.timeScale = 1;
         yield return new WaitForSeconds(1);
         // This reloads the current scene by index.
-        AsyncOperation asynced = Application.LoadLevelAsync(Application.loadedLevel);
+        Application.LoadLevelAsync(Application.loadedLevel);
     }
 
     IEnumerator MainMenu_Delay()
@@ -81,6 +81,6 @@ public class FailScript : MonoBehaviour
         Time.timeScale = 1;
         yield return new WaitForSeconds(1);
         // Scene index 0 is loaded as the main menu.
-        AsyncOperation asynced = Application.LoadLevelAsync(0);
+        Application.LoadLevelAsync(0);
     }
 }

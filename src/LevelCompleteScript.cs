@@ -214,7 +214,7 @@ public class LevelCompleteScript : MonoBehaviour
         yield return new WaitForSeconds(1);
         // Reloads the current scene after a one-second wait so the loading screen is visible
         // first.
-        AsyncOperation async = Application.LoadLevelAsync(Application.loadedLevel);
+        Application.LoadLevelAsync(Application.loadedLevel);
     }
     IEnumerator MainMenu_Delay()
     {
@@ -247,7 +247,7 @@ public class LevelCompleteScript : MonoBehaviour
                 Time.timeScale = 1;
                 PlayerPrefs.SetInt("levelNumber", 1);
                 yield return new WaitForSeconds(1);
-                AsyncOperation async = Application.LoadLevelAsync("gunSelection");
+                Application.LoadLevelAsync("gunSelection");
             }
             else
             {
@@ -255,7 +255,7 @@ public class LevelCompleteScript : MonoBehaviour
                 yield return new WaitForSeconds(1);
                 currentLevel++;
                 PlayerPrefs.SetInt("levelNumber", currentLevel);
-                AsyncOperation async = Application.LoadLevelAsync("gunSelection");
+                Application.LoadLevelAsync("gunSelection");
             }
         }
         else if (SniperGamesConstant.isStealthMode)
@@ -268,7 +268,7 @@ public class LevelCompleteScript : MonoBehaviour
                 Time.timeScale = 1;
                 PlayerPrefs.SetInt("levelNumber", 1);
                 yield return new WaitForSeconds(1);
-                AsyncOperation async = Application.LoadLevelAsync("gunSelection");
+                Application.LoadLevelAsync("gunSelection");
 
             }
             else
@@ -277,7 +277,7 @@ public class LevelCompleteScript : MonoBehaviour
                 yield return new WaitForSeconds(1);
                 currentLevel++;
                 PlayerPrefs.SetInt("levelNumber", currentLevel);
-                AsyncOperation async = Application.LoadLevelAsync("gunSelection");
+                Application.LoadLevelAsync("gunSelection");
 
             }
         }
@@ -292,7 +292,7 @@ public class LevelCompleteScript : MonoBehaviour
                 Time.timeScale = 1;
                 PlayerPrefs.SetInt("levelNumber", 1);
                 yield return new WaitForSeconds(1);
-                AsyncOperation async = Application.LoadLevelAsync("gunSelection 1");
+                Application.LoadLevelAsync("gunSelection 1");
             }
             else
             {
@@ -304,7 +304,7 @@ public class LevelCompleteScript : MonoBehaviour
                 // Overwrites the assault unlock count with the next level directly, bypassing the
                 // cap of 8 applied in CompleteCall.
                 PlayerPrefs.SetInt("AssaultLevelCompleted", currentLevel);
-                AsyncOperation async = Application.LoadLevelAsync("gunSelection 1");
+                Application.LoadLevelAsync("gunSelection 1");
             }
         }
         else if (arbazstaticclass.oneShotOneKillMode)
@@ -316,7 +316,7 @@ public class LevelCompleteScript : MonoBehaviour
                 Time.timeScale = 1;
                 PlayerPrefs.SetInt("levelNumber", 1);
                 yield return new WaitForSeconds(1);
-                AsyncOperation async = Application.LoadLevelAsync("gunSelection 1");
+                Application.LoadLevelAsync("gunSelection 1");
 
             }
             else
@@ -328,7 +328,7 @@ public class LevelCompleteScript : MonoBehaviour
                 Debug.Log("OneShotOneKillLevelCompleted is : " + currentLevel);
                 // Also writes the unlock count directly from the new level number.
                 PlayerPrefs.SetInt("OneShotOneKillLevelCompleted", currentLevel);
-                AsyncOperation async = Application.LoadLevelAsync("gunSelection 1");
+                Application.LoadLevelAsync("gunSelection 1");
 
             }
         }

@@ -27,8 +27,7 @@ public class PauseScript : MonoBehaviour
 
     void showAdOnPause()
     {
-        var areAdsRemoved = ConsoliGSSUtills.areAdsRemoved();
-        if (!areAdsRemoved)
+        if (!ConsoliGSSUtills.areAdsRemoved())
         {
             Debug.Log("Consoli Ads, Call Sent for 3");
             ConsoliAds.Instance.ShowAd(3);
@@ -74,7 +73,7 @@ public class PauseScript : MonoBehaviour
         Time.timeScale = 1f;
 
         yield return new WaitForSeconds(1f);
-        AsyncOperation async = Application.LoadLevelAsync(Application.loadedLevel);
+        Application.LoadLevelAsync(Application.loadedLevel);
     }
     IEnumerator MainMenu_Delay()
     {
@@ -82,8 +81,7 @@ public class PauseScript : MonoBehaviour
         yield return new WaitForSeconds(1f);
         // The main-menu ad is shown only when ads are not removed, just before the scene load
         // starts.
-        var areAdsRemoved = ConsoliGSSUtills.areAdsRemoved();
-        if (!areAdsRemoved)
+        if (!ConsoliGSSUtills.areAdsRemoved())
         {
             ConsoliAds.Instance.ShowAd(1);
         }

@@ -129,7 +129,7 @@ public class freeModeScript : MonoBehaviour {
 
 		// number%5 cycles through the first five spawn points and paths, so at least five of each
 		// are needed; for example, number 7 uses point and path 2.
-		GameObject go =(GameObject) Instantiate (prefebs [0], spawnPopints [number%5].transform.position, spawnPopints[number%5].transform.rotation);
+		GameObject go = Instantiate (prefebs [0], spawnPopints [number%5].transform.position, spawnPopints[number%5].transform.rotation);
 
 
 		go.GetComponent<SWS.splineMove> ().SetPath (paths [number%5]);

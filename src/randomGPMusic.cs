@@ -13,8 +13,8 @@ public class randomGPMusic : MonoBehaviour {
 		// must not be empty.
 		int selectRandonSound =  Random.Range(0,sounds.Length);
 
-		GP.GetComponent<AudioSource> ().GetComponent<AudioSource> ().clip = sounds [selectRandonSound];
-		GP.GetComponent<AudioSource> ().GetComponent<AudioSource> ().Play ();
+		GP.GetComponent<AudioSource> ().clip = sounds [selectRandonSound];
+		GP.GetComponent<AudioSource> ().Play ();
 
 
 
