@@ -35,8 +35,8 @@ public class FailScript : MonoBehaviour
 
         // AdsF counts fail screens across sessions. An ad is shown only when it is even, so every
         // other failure, starting with the second.
-        int rand = PlayerPrefs.GetInt("AdsF", 1);
-        if (rand % 2 == 0)
+        int failCount = PlayerPrefs.GetInt("AdsF", 1);
+        if (failCount % 2 == 0)
         {
             if (!ConsoliGSSUtills.areAdsRemoved())
             {
@@ -49,9 +49,9 @@ public class FailScript : MonoBehaviour
             }
         }
         // The counter goes up even when ads are removed, so the alternation carries on.
-        rand++;
+        failCount++;
 
-        PlayerPrefs.SetInt("AdsF", rand);
+        PlayerPrefs.SetInt("AdsF", failCount);
     }
     public void Restart()
     {

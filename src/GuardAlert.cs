@@ -23,7 +23,7 @@ public class GuardAlert : MonoBehaviour
 	public bool GuardDown=false;
 	public GameObject MuzzleFlash;
 	public bool isCamOff = false;
-	int xyz;
+	int guardSoundIndex;
 
 	public BoxCollider Collider1;
 	public BoxCollider Collider2;
@@ -90,7 +90,7 @@ public class GuardAlert : MonoBehaviour
 	IEnumerator GuardKO ()
 	{
 		yield return new WaitForSeconds (Hero.GetComponent<Animation>()["hit"].length/1.5f);
-		GameObject.Find("GuardSound").transform.GetChild(xyz).GetComponent<AudioSource>().Stop();
+		GameObject.Find("GuardSound").transform.GetChild(guardSoundIndex).GetComponent<AudioSource>().Stop();
 		GameObject.Find("Audios").transform.GetChild(2).GetComponent<AudioSource>().Play();
 		Guard.GetComponent<SWS.splineMove>().Stop();
 		Guard.GetComponent<BoxCollider>().enabled = false;
@@ -216,10 +216,10 @@ public class GuardAlert : MonoBehaviour
 			PlayerBehind = true;
 			// Picks 0 or 1, since the upper limit of the int Range is excluded; GuardKO stops this
 			// same child.
-			xyz = Random.Range(0,2);
+			guardSoundIndex = Random.Range(0,2);
 			if (GuardDown == false)
 			{
-				GameObject.Find ("GuardSound").transform.GetChild(xyz).GetComponent<AudioSource>().Play();
+				GameObject.Find ("GuardSound").transform.GetChild(guardSoundIndex).GetComponent<AudioSource>().Play();
 			}
 		}
 		

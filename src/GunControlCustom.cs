@@ -21,7 +21,6 @@ public class GunControlCustom : MonoBehaviour
     public int Minus_Count;
     
     private ParticleSystem ps;
-    int b;
     void OnStart()
     {
         
