@@ -9,7 +9,7 @@ public class arbazstaticclass : MonoBehaviour {
 	public static int bullets = 5;
 	public static int gun=1;
 
-	public static int assaultmodelevel1=5;
+	public static int magazineSize=5;
 	public static bool assaultmode=false;
 	public static bool oneShotOneKillMode=false;
 

@@ -18,7 +18,7 @@ public class gun1 : MonoBehaviour {
 
 	public GameObject zoomwalabutton;
 
-	int b;
+	int bulletsLeft;
 
 	void Awake()
 	{
@@ -27,7 +27,7 @@ public class gun1 : MonoBehaviour {
 		fire3.SetActive (false);
 		arbazstaticclass.gun = 1;
 		arbazstaticclass.bullets = 5;
-		arbazstaticclass.assaultmodelevel1 = 5;
+		arbazstaticclass.magazineSize = 5;
 	}
 
 	// Use this for initialization
@@ -37,8 +37,8 @@ public class gun1 : MonoBehaviour {
 	void Start () {
 
 		// Shows one icon per loaded round, so bullets needs at least that many entries.
-		b = arbazstaticclass.bullets;
-		for (int i=0; i<b; i++) {
+		bulletsLeft = arbazstaticclass.bullets;
+		for (int i=0; i<bulletsLeft; i++) {
 			bullets [i].SetActive (true);
 				
 		}
@@ -64,16 +64,16 @@ public class gun1 : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		b = arbazstaticclass.bullets;
+		bulletsLeft = arbazstaticclass.bullets;
 
 		// Spent rounds are hidden from the front; for example, with capacity 5 and 3 left, icons
 		// 0–1 hide and 2–4 show. The bullet count must stay between 0 and capacity.
-		for(int i = 0 ; i<(arbazstaticclass.assaultmodelevel1-b) ; i++)
+		for(int i = 0 ; i<(arbazstaticclass.magazineSize-bulletsLeft) ; i++)
 		{
 			bullets [i].SetActive (false);
 		}
 
-		for(int i =(arbazstaticclass.assaultmodelevel1-b) ; i<arbazstaticclass.assaultmodelevel1 ; i++)
+		for(int i =(arbazstaticclass.magazineSize-bulletsLeft) ; i<arbazstaticclass.magazineSize ; i++)
 		{
 
 			bullets [i].SetActive (true);

@@ -18,7 +18,7 @@ public class gun3 : MonoBehaviour {
 
 	public GameObject zoomwalabutton;
 
-	int b;
+	int bulletsLeft;
 
 	void Awake()
 	{
@@ -27,7 +27,7 @@ public class gun3 : MonoBehaviour {
 		fire3.SetActive (true);
 		arbazstaticclass.gun = 3;
 		arbazstaticclass.bullets = 10;
-		arbazstaticclass.assaultmodelevel1 = 10;
+		arbazstaticclass.magazineSize = 10;
 	}
 
 	// Use this for initialization
@@ -37,8 +37,8 @@ public class gun3 : MonoBehaviour {
 	void Start () {
 
 		// Shows one icon per loaded round, so bullets3 needs at least ten entries.
-		b = arbazstaticclass.bullets;
-		for (int i=0; i<b; i++) {
+		bulletsLeft = arbazstaticclass.bullets;
+		for (int i=0; i<bulletsLeft; i++) {
 			bullets3 [i].SetActive (true);
 		} 
 
@@ -65,16 +65,16 @@ public class gun3 : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		b = arbazstaticclass.bullets;
+		bulletsLeft = arbazstaticclass.bullets;
 
 		// Spent rounds are hidden from the front; for example, with capacity 10 and 4 left, icons
 		// 0–5 hide and 6–9 show. The bullet count must stay between 0 and capacity.
-		for(int i = 0 ; i<(arbazstaticclass.assaultmodelevel1-b) ; i++)
+		for(int i = 0 ; i<(arbazstaticclass.magazineSize-bulletsLeft) ; i++)
 		{
 			bullets3 [i].SetActive (false);
 		}
 
-		for(int i =(arbazstaticclass.assaultmodelevel1-b) ; i<arbazstaticclass.assaultmodelevel1 ; i++)
+		for(int i =(arbazstaticclass.magazineSize-bulletsLeft) ; i<arbazstaticclass.magazineSize ; i++)
 		{
 
 			bullets3 [i].SetActive (true);

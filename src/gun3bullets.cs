@@ -19,7 +19,7 @@ public class gun3bullets : MonoBehaviour {
 	public GameObject zoomwalabutton;
 
 
-	int b;
+	int bulletsLeft;
 
 	void Awake()
 	{
@@ -29,7 +29,7 @@ public class gun3bullets : MonoBehaviour {
 
 		arbazstaticclass.gun = 1;
 		arbazstaticclass.bullets = 3;
-		arbazstaticclass.assaultmodelevel1 = 3;
+		arbazstaticclass.magazineSize = 3;
 	}
 
 	// Use this for initialization
@@ -39,9 +39,9 @@ public class gun3bullets : MonoBehaviour {
 	void Start () {
 
 		// Shows one icon per loaded round, so bullets needs at least three entries.
-		b = arbazstaticclass.bullets;
+		bulletsLeft = arbazstaticclass.bullets;
 
-		for (int i=0; i<b; i++) {
+		for (int i=0; i<bulletsLeft; i++) {
 			bullets [i].SetActive (true);
 
 		}
@@ -67,16 +67,16 @@ public class gun3bullets : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		b = arbazstaticclass.bullets;
+		bulletsLeft = arbazstaticclass.bullets;
 
 		// Spent rounds are hidden from the front; for example, with capacity 3 and 1 left, icons
 		// 0–1 hide and 2 shows. The bullet count must stay between 0 and capacity.
-		for(int i = 0 ; i<(arbazstaticclass.assaultmodelevel1-b) ; i++)
+		for(int i = 0 ; i<(arbazstaticclass.magazineSize-bulletsLeft) ; i++)
 		{
 			bullets [i].SetActive (false);
 		}
 
-		for(int i =(arbazstaticclass.assaultmodelevel1-b) ; i<arbazstaticclass.assaultmodelevel1 ; i++)
+		for(int i =(arbazstaticclass.magazineSize-bulletsLeft) ; i<arbazstaticclass.magazineSize ; i++)
 		{
 
 			bullets [i].SetActive (true);

@@ -51,7 +51,7 @@ public class Gun : MonoBehaviour
 
 	void Reload ()
 	{
-		arbazstaticclass.bullets = arbazstaticclass.assaultmodelevel1;
+		arbazstaticclass.bullets = arbazstaticclass.magazineSize;
 	}
 
 	/// <summary>Toggles the scope; leaving it puts the zoom back to 0.</summary>

@@ -21,7 +21,7 @@ public abstract class Scene
 		Engine.Reset();
 		PELDERIXInAppPurchases.SetPaidForTest(false);
 		arbazstaticclass.bullets = 5;
-		arbazstaticclass.assaultmodelevel1 = 5;
+		arbazstaticclass.magazineSize = 5;
 		arbazstaticclass.assaultmode = false;
 		arbazstaticclass.oneShotOneKillMode = false;
 		SniperGamesConstant.isStealthMode = false;
