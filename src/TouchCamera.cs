@@ -54,9 +54,9 @@ public class TouchCamera : MonoBehaviour {
 				// shifts back by the new midpoint, so the point under the fingers stays fixed.
 				transform.position += transform.TransformDirection((Vector3)((oldTouchPositions[0] + oldTouchPositions[1] - screen) * GetComponent<Camera>().orthographicSize / screen.y));
 				// Takes the roll angle from the cross product of the old and new finger vectors;
-				// the clamp keeps Asin's input in [-1, 1], and dividing by 0.0174532925 converts
+				// the clamp keeps Asin's input in [-1, 1], and dividing by Deg2Rad converts
 				// radians to degrees.
-				transform.localRotation *= Quaternion.Euler(new Vector3(0, 0, Mathf.Asin(Mathf.Clamp((oldTouchVector.y * newTouchVector.x - oldTouchVector.x * newTouchVector.y) / oldTouchDistance / newTouchDistance, -1, 1)) / 0.0174532925f));
+				transform.localRotation *= Quaternion.Euler(new Vector3(0, 0, Mathf.Asin(Mathf.Clamp((oldTouchVector.y * newTouchVector.x - oldTouchVector.x * newTouchVector.y) / oldTouchDistance / newTouchDistance, -1, 1)) / Mathf.Deg2Rad));
 				// Zoom follows the finger spread: doubling the distance halves orthographicSize.
 				GetComponent<Camera>().orthographicSize *= oldTouchDistance / newTouchDistance;
 				transform.position -= transform.TransformDirection((Vector3)((newTouchPositions[0] + newTouchPositions[1] - screen) * GetComponent<Camera>().orthographicSize / screen.y)); 
