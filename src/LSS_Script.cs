@@ -32,7 +32,7 @@ public class LSS_Script : MonoBehaviour,IGSSInAppPurchases
 	public GameObject[] OneShotLevels;
 	public GameObject Loading;
 	public GameObject inAppSheetIOS;
-	int getting_player_prefs;
+	int levelsCompleted;
 	int count;
 	int countEp2;
 	GameCenter gameCenter;
@@ -46,8 +46,8 @@ public class LSS_Script : MonoBehaviour,IGSSInAppPurchases
 		// "LevelCompleted" holds a count, not an index. A stored n enables levels[0..n-1]. The
 		// default of 1 keeps the first level playable on a fresh install. A value larger than
 		// levels.Length throws here.
-		getting_player_prefs = PlayerPrefs.GetInt ("LevelCompleted", 1);
-		for (int i = 0; i<getting_player_prefs; i++) {
+		levelsCompleted = PlayerPrefs.GetInt ("LevelCompleted", 1);
+		for (int i = 0; i<levelsCompleted; i++) {
 			levels [i].GetComponent<Button> ().interactable = true;
 		}
 		// This read has no default, so a missing key gives 0 and the unlock-all button stays
@@ -187,8 +187,8 @@ public class LSS_Script : MonoBehaviour,IGSSInAppPurchases
 			unlock_levels.SetActive (false);
 			// A value of 20 enables levels[0..19], so levels must hold at least 20 buttons.
 			PlayerPrefs.SetInt ("LevelCompleted", 20);
-			getting_player_prefs = PlayerPrefs.GetInt ("LevelCompleted");
-			for (int i = 0; i<getting_player_prefs; i++) {
+			levelsCompleted = PlayerPrefs.GetInt ("LevelCompleted");
+			for (int i = 0; i<levelsCompleted; i++) {
 				levels [i].GetComponent<Button> ().interactable = true;
 			}
 			unlock_levels.SetActive(false);
@@ -200,8 +200,8 @@ public class LSS_Script : MonoBehaviour,IGSSInAppPurchases
 			// The stored count becomes the number of buttons enabled. Here 5 enables
 			// StealthLevels[0..4], and 13 and 4 below work the same way.
 			PlayerPrefs.SetInt ("StealthLevelCompleted", 5);
-			getting_player_prefs = PlayerPrefs.GetInt ("StealthLevelCompleted");
-			for (int i = 0; i<getting_player_prefs; i++) {
+			levelsCompleted = PlayerPrefs.GetInt ("StealthLevelCompleted");
+			for (int i = 0; i<levelsCompleted; i++) {
 				StealthLevels [i].GetComponent<Button> ().interactable = true;
 			}
 		}
@@ -210,8 +210,8 @@ public class LSS_Script : MonoBehaviour,IGSSInAppPurchases
 			ConsoliAds.Instance.LogScreen("In App For unlock all levels assault Mode");
 			unlockAllInAssaultMode.SetActive (false);
 			PlayerPrefs.SetInt ("AssaultLevelCompleted", 13);
-			getting_player_prefs = PlayerPrefs.GetInt ("AssaultLevelCompleted");
-			for (int i = 0; i<getting_player_prefs; i++) {
+			levelsCompleted = PlayerPrefs.GetInt ("AssaultLevelCompleted");
+			for (int i = 0; i<levelsCompleted; i++) {
 				AssaultLevels [i].GetComponent<Button> ().interactable = true;
 			}
 		}
@@ -220,8 +220,8 @@ public class LSS_Script : MonoBehaviour,IGSSInAppPurchases
 			ConsoliAds.Instance.LogScreen("In App For unlock all levels One Shot Mode");
 			unlockAllOneShotMode.SetActive (false);
 			PlayerPrefs.SetInt ("OneShotOneKillLevelCompleted", 4);
-			getting_player_prefs = PlayerPrefs.GetInt ("OneShotOneKillLevelCompleted");
-			for (int i = 0; i<getting_player_prefs; i++) {
+			levelsCompleted = PlayerPrefs.GetInt ("OneShotOneKillLevelCompleted");
+			for (int i = 0; i<levelsCompleted; i++) {
 				OneShotLevels [i].GetComponent<Button> ().interactable = true;
 			}
 		}

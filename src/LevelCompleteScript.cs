@@ -27,25 +27,25 @@ public class LevelCompleteScript : MonoBehaviour
     /// </summary>
     void showAchievment()
     {
-        int i = PlayerPrefs.GetInt("LevelCompleted", 1);
-        i += 1;
-        if (i == 3)
+        int levelsCompleted = PlayerPrefs.GetInt("LevelCompleted", 1);
+        levelsCompleted += 1;
+        if (levelsCompleted == 3)
         {
             GooglePlayCenterWrapper.unlockAchievement(GooglePlayCenterWrapper.achievement_1);
         }
-        if (i == 6)
+        if (levelsCompleted == 6)
         {
             GooglePlayCenterWrapper.unlockAchievement(GooglePlayCenterWrapper.achievement_2);
         }
-        if (i == 9)
+        if (levelsCompleted == 9)
         {
             GooglePlayCenterWrapper.unlockAchievement(GooglePlayCenterWrapper.achievement_3);
         }
-        if (i == 13)
+        if (levelsCompleted == 13)
         {
             GooglePlayCenterWrapper.unlockAchievement(GooglePlayCenterWrapper.achievement_4);
         }
-        if (i == 18)
+        if (levelsCompleted == 18)
         {
             GooglePlayCenterWrapper.unlockAchievement(GooglePlayCenterWrapper.achievement_5);
         }

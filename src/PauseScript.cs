@@ -6,13 +6,13 @@ using ConsoliGSS;
 public class PauseScript : MonoBehaviour
 {
     public GameObject Loading;
-    GameObject Canv;
+    GameObject Controls;
     GameObject GP;
     public void PauseButtonClick()
     {
-        // Canv is cached here; ResumeButtonClick uses it and would throw if pause never ran.
-        Canv = GameObject.Find("Controls");
-        Canv.SetActive(false);
+        // Controls is cached here; ResumeButtonClick uses it and would throw if pause never ran.
+        Controls = GameObject.Find("Controls");
+        Controls.SetActive(false);
         transform.root.GetComponent<AudioSource>().Play();
         // A tiny positive scale rather than zero keeps time nearly stopped.
         Time.timeScale = 0.000001f;
@@ -40,7 +40,7 @@ public class PauseScript : MonoBehaviour
 
     public void ResumeButtonClick()
     {
-        Canv.SetActive(true);
+        Controls.SetActive(true);
         transform.root.GetComponent<AudioSource>().Play();
         Time.timeScale = 1f;
         gameObject.SetActive(false);

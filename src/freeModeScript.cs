@@ -147,27 +147,27 @@ public class freeModeScript : MonoBehaviour {
 	public void prisonDeadCount()
 	{
 
-		int PirsonCount = PlayerPrefs.GetInt ("deadCount", 0);
+		int prisonerCount = PlayerPrefs.GetInt ("deadCount", 0);
 
 		int level = PlayerPrefs.GetInt ("levelNumber", 1);
 	    
 
-		if (PirsonCount > 0) {
+		if (prisonerCount > 0) {
 			// With five icons and a count of 2, icons 0 and 1 light up.
-			if (PirsonCount < chnaces.Length) {
-				for (int i = 0; i < PirsonCount; i++) {
+			if (prisonerCount < chnaces.Length) {
+				for (int i = 0; i < prisonerCount; i++) {
 					chnaces [i].SetActive (true);
 				}
-			} else if (PirsonCount > 3) {
+			} else if (prisonerCount > 3) {
 				for (int i = 0; i < chnaces.Length; i++) {
 					chnaces [i].SetActive (true);
 				}
 			}
 		}
 
-		countText.text = PirsonCount.ToString ();
+		countText.text = prisonerCount.ToString ();
 
-		if (PirsonCount >= deadCount) {
+		if (prisonerCount >= deadCount) {
 			if (level == 21) {
 
 				int score =	PlayerPrefs.GetInt ("killCountInEasyMode");
