@@ -18,8 +18,8 @@ public class MoveAround : MonoBehaviour
 
     #region Set your boundary area in screen
     /// <summary>
-    /// Only touches starting in this band (from one fifth of the height, 1.65 screen heights/...
-    /// tall) can aim; touches elsewhere are left for UI buttons.
+    /// Only touches starting in this band (from one fifth of the screen height up, the screen height
+    /// divided by 1.65 tall) can aim; touches elsewhere are left for UI buttons.
     /// </summary>
     private Rect DragArea = new Rect(0,Screen.height/5,Screen.width,Screen.height/1.65f);
     #endregion
